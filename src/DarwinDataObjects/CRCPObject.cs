@@ -333,48 +333,48 @@ namespace DarwinDataObjects
             List<ErrorObject> upVars = null;
             ErrorObject temp = null;
 
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(isBonded), m_bIsBonded, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(isBonded), m_bIsBonded, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(isCrackingModel), m_bIsCrackingModel, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(isCrackingModel), m_bIsCrackingModel, upVars));
             if (temp != null)
                 errors.Add(temp);
             // These three names differ from the property names here and must match the range
             // entries of the grid object.
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), "barDiameter", m_dBarDia, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", "barDiameter", m_dBarDia, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), "baseSlabFriction", m_dBaseFriction, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", "baseSlabFriction", m_dBaseFriction, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(bondLossAge), m_dBondLossAge, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(bondLossAge), m_dBondLossAge, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(curling), m_dCurling, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(curling), m_dCurling, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(standDevCrack), m_dDStandDevCrack, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(standDevCrack), m_dDStandDevCrack, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(meanCrack), m_dMeanCrack, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(meanCrack), m_dMeanCrack, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(pass200), m_dPass200, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(pass200), m_dPass200, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(percentSteel), m_dPercentSteel, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(percentSteel), m_dPercentSteel, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(steelDepth), m_dSteelDepth, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(steelDepth), m_dSteelDepth, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(erodibility), m_nErodibility, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(erodibility), m_nErodibility, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), nameof(baseType), m_nBaseType, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", nameof(baseType), m_nBaseType, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(CRCPDesignPropertyGridObject), "shoulderType", m_nShoulder, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "CRCPDesignPropertyGridObject", "shoulderType", m_nShoulder, upVars));
             if (temp != null)
                 errors.Add(temp);
 

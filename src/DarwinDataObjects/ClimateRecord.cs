@@ -469,7 +469,7 @@ namespace DarwinDataObjects {
                 // English limits are in the first branch and metric limits in the else branch. The
                 // fixed bounds are also passed as format arguments, so a range description from
                 // listInterfaceRange uses {0} for the value and {1} and {2} for the bounds.
-                if (MEDesign.ApplicationSetup.UnitType == eUnitType.English) {
+                if (MEDesign.ApplicationSetup.UnitType == MEDesign.eUnitType.ENGLISH) {
                     if (hourRecord.airTemp < -100 || hourRecord.airTemp > 140) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "airTemperature");
@@ -580,7 +580,7 @@ namespace DarwinDataObjects {
                 if (nIndex == 0) {
                     dPreviousAirTemp = hourRecord.airTemp;
                 } else {
-                    if (MEDesign.ApplicationSetup.UnitType == eUnitType.English) {
+                    if (MEDesign.ApplicationSetup.UnitType == MEDesign.eUnitType.ENGLISH) {
                         if (Math.Abs(hourRecord.airTemp - dPreviousAirTemp) > 30) {
                             DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                             InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "maxAirChange");

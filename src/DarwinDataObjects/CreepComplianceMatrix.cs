@@ -89,13 +89,13 @@ namespace DarwinDataObjects
             ErrorObject temp = null;
 
             // Ranges are taken from the ThermalCrackingGridObject entries.
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(ThermalCrackingGridObject), nameof(creepCompliance), m_dCreepCompliance, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "ThermalCrackingGridObject", nameof(creepCompliance), m_dCreepCompliance, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(ThermalCrackingGridObject), nameof(loadingTime), m_dLoadingTime, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "ThermalCrackingGridObject", nameof(loadingTime), m_dLoadingTime, upVars));
             if (temp != null)
                 errors.Add(temp);
-            temp = (ErrorCheckValue.CheckValue(ob, nameof(ThermalCrackingGridObject), nameof(temperature), m_dTemperature, upVars));
+            temp = (ErrorCheckValue.CheckValue(ob, "ThermalCrackingGridObject", nameof(temperature), m_dTemperature, upVars));
             if (temp != null)
                 errors.Add(temp);
 

@@ -9,7 +9,6 @@ using System.Resources;
 using System.Xml.Serialization;
 using System.IO;
 
-using DarwinComponentLibrary.Designers;
 
 using DarwinObjects;
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
 using System.Xml.Serialization;
+using ErrorChecking = DarwinDataObjects;
 
 namespace DarwinDataObjects
 {

@@ -15,7 +15,7 @@ namespace MEDesign
         /// <returns>Converted value</returns>
         public static double ConvertIn(double dVariable, double dConversion)
         {
-            if (ApplicationSetup.UnitType == eUnitType.Metric && dConversion != 0)
+            if (ApplicationSetup.UnitType == eUnitType.METRIC && dConversion != 0)
                 return dVariable / dConversion;
             return dVariable;
         }
@@ -28,7 +28,7 @@ namespace MEDesign
         public static double ConvertIn_Temperature(double t)
         {
             double temp = t;
-            if (ApplicationSetup.UnitType == eUnitType.Metric)
+            if (ApplicationSetup.UnitType == eUnitType.METRIC)
                 temp = Temperature_CToF(t);
             return temp;
         }
@@ -39,7 +39,7 @@ namespace MEDesign
         /// <returns>Converted value</returns>
         public static double ConvertOut(double dVariable, double dConversion)
         {
-            if (ApplicationSetup.UnitType == eUnitType.Metric && dConversion != 0)
+            if (ApplicationSetup.UnitType == eUnitType.METRIC && dConversion != 0)
                 return dVariable * dConversion;
             return dVariable;
         }
@@ -52,7 +52,7 @@ namespace MEDesign
         public static double ConvertOut_Temperature(double t)
         {
             double tempvar = t;
-            if (ApplicationSetup.UnitType == eUnitType.Metric)
+            if (ApplicationSetup.UnitType == eUnitType.METRIC)
                 tempvar = Temperature_FToC(t);
             return tempvar;
         }

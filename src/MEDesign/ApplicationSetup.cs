@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DarwinObjects;
-using DarwinData;
 
 namespace MEDesign
 {
@@ -34,7 +33,7 @@ namespace MEDesign
             return iro ?? new InterfaceRangeObject(objectName,
                                                    propertyName,
                                                    propertyName,
-                                                   propertyName);
+                                                   propertyName, null, null, null, null, null, null, null);
         }
 
         public static InterfaceRangeObject GetInterfaceObject(string objectName, string propertyName, int column, int row)

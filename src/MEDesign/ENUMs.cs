@@ -268,5 +268,7 @@ namespace MEDesign
 
     public enum TrafficDefaultSelection { UseNchrp1Dash37A = 0, LttpGlobal, LttpHeavy, LttpTypical, LttpLight }
 
+    public enum DataObjectStatus { Ready = 1 }
+
     #endregion
 }

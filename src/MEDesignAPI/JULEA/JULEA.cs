@@ -35,7 +35,7 @@ namespace MEDesignAPI.JULEA
             return null;
         }
 
-        private Boolean RunJulea()
+        public Boolean Update()
         {
             return true;
         }

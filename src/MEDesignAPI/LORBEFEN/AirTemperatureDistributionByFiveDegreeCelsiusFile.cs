@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static MEDesign;
+using MEDesign;
 
 namespace MEDesignAPI.LORBEFEN
 {

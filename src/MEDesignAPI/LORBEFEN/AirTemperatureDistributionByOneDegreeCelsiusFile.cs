@@ -80,7 +80,7 @@ namespace MEDesignAPI.LORBEFEN
 
                                             if (line.Contains(GetSearchPatternValue(SearchPatternName.monthYearLabel)))
                                             {
-                                                headerValues = line.SplitTextByComma().Skip(1).Select(Convert.ToInt32).ToArray();
+                                                headerValues = line.SplitTextByComma().Skip(1).Select(s => Convert.ToInt32(s)).ToArray();
                                                 MinimumTemperatureBin = headerValues.First();
                                                 MaximumTemperatureBin = headerValues.Last();
                                                 return false;
@@ -95,7 +95,7 @@ namespace MEDesignAPI.LORBEFEN
                                             if (analysisDate < AnalysisStart) AnalysisStart = analysisDate;
                                             if (analysisDate > AnalysisEnd) AnalysisEnd = analysisDate;
 
-                                            int[] splitData = dataLine.Skip(1).Select(Convert.ToInt32).ToArray();
+                                            int[] splitData = dataLine.Skip(1).Select(s => Convert.ToInt32(s)).ToArray();
 
                                             var frequenciesOfTemperatures =
                                                 Enumerable.Concat(splitData, Enumerable.Repeat(0, Math.Max(0, headerValues.Length - splitData.Length)));

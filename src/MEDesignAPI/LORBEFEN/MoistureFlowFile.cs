@@ -35,7 +35,7 @@ namespace MEDesignAPI.LORBEFEN
             SaturatedPermeabilities = lines
                 .TakeWhile(line => !line.IsEmptyOrSpace())
                 .Select(PatternValueParser(GetSearchPatternValue(
-                    IntermediateFileSpecifier.SearchPatternName.saturatedPermeability)))
+                    SearchPatternName.saturatedPermeability)))
                 .ToList();
 
             // The layer count comes from the first block. For example, 3 permeability lines mean
@@ -47,7 +47,7 @@ namespace MEDesignAPI.LORBEFEN
             Porosities = lines
                 .Skip(NumberOfLayers + 1)
                 .Select(PatternValueParser(GetSearchPatternValue(
-                    IntermediateFileSpecifier.SearchPatternName.porosity)))
+                    SearchPatternName.porosity)))
                 .ToList();
         }
 

@@ -8,10 +8,10 @@ namespace MEDesignAPI.Utility
         /// Only space characters are removed, so tabs make a string count as non-empty; throws on
         /// null.
         /// </summary>
-        public static Boolean IsEmptyOrSpace(String s) => RemoveSpaces(s) == String.Empty;
-        public static String RemoveSpaces(String s) => s.Replace(" ", String.Empty);
-        public static String[] SplitTextByComma(String s) => s.SplitByCharacter(',');
-        public static String[] SplitTextBySpace(String s) => s.SplitByCharacter(' ');
+        public static Boolean IsEmptyOrSpace(this String s) => RemoveSpaces(s) == String.Empty;
+        public static String RemoveSpaces(this String s) => s.Replace(" ", String.Empty);
+        public static String[] SplitTextByComma(this String s) => s.SplitByCharacter(',');
+        public static String[] SplitTextBySpace(this String s) => s.SplitByCharacter(' ');
         /// <summary>
         /// Empty entries are dropped, so "1,,2" gives two fields, not three.
         /// </summary>
