@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DarwinDataObjects;
+using DarwinObjects;
 using MEDesign;
 
 namespace Example
@@ -13,6 +18,33 @@ namespace Example
             Console.WriteLine("ConvertIn(254, IN_TO_MM) = {0}", AppHelpers.ConvertIn(254.0, ConvertConsts.IN_TO_MM));
             Console.WriteLine("20 C = {0} F", AppHelpers.Temperature_CToF(20.0));
             Console.WriteLine("68 F = {0} C", AppHelpers.Temperature_FToC(68.0));
+            ApplicationSetup.UnitType = eUnitType.ENGLISH;
+
+            // Start-up: load the range table into the holders the libraries read.
+            List<InterfaceRangeObject> rows = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InterfaceRange.txt"))
+                .Select(line => new InterfaceRangeObject(line)).Where(row => !row.FatalError).ToList();
+            DarwinDataObjectGlobal.RangeList = rows;
+            ApplicationSetup.InterfaceRangeObjects = rows;
+            DarwinObjectGlobal.m_listInterfaceRange = rows;
+            ObjectValidation.InterfaceRange = rows;
+            DarwinDataObjectGlobal.LoadEditorWarnings();
+
+            // Range validation of a design project (a new project also reports the values left unset).
+            MEDesignProject project = new MEDesignProject();
+            project.designProject.designLifeYear = 120;
+            project.traffic.aadt = 2500;
+            project.traffic.laneWidth = 12;
+            project.climateObject.climateStation.Add(new ClimateStation { stationId = "14732", Latitude = 40.6, Longitude = -73.8, Altitude = 30 });
+            List<ErrorObject> errors = project.Validate(project);
+            Console.WriteLine("{0} values out of range; design life: {1}", errors.Count, errors.Single(e => e.PropertyName == "designLifeYear").Description);
+
+            // Daily climate check: one day with a blank wind speed at 6:00.
+            string day = "7 1 2020 5.500 20.250 600.000\r\n";
+            for (int hour = 0; hour < 24; hour++)
+                day += hour + " 75 0 " + (hour == 6 ? "-999" : "5") + " 60 10 55\r\n";
+            project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = day });
+            foreach (PropertyGridMessage message in ClimateObject.CheckClimateObject(project, rows, 100))
+                Console.WriteLine("Climate: {0}", message.Message);
         }
     }
 }

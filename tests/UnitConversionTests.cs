@@ -3,6 +3,7 @@ using Xunit;
 
 namespace DarwinLibraries.Tests
 {
+    [Collection("Library")]
     public class UnitConversionTests
     {
         [Fact]

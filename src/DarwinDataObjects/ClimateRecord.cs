@@ -57,23 +57,23 @@ namespace DarwinDataObjects {
             // place.
             irangeobj = GetValues("ClimateRecord", "solarRadiation");
             if (irangeobj != null) {
-                m_dRecommendedMaximumWarning_solarRadiation = irangeobj.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_solarRadiation = irangeobj.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_solarRadiation = irangeobj.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_solarRadiation = irangeobj.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_solarRadiation = irangeobj.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_solarRadiation = irangeobj.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_solarRadiation = irangeobj.AbsoluteMinimum;
             }
             irangeobj = GetValues("ClimateRecord", "sunrise");
             if (irangeobj != null) {
-                m_dRecommendedMaximumWarning_sunrise = irangeobj.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_sunrise = irangeobj.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_sunrise = irangeobj.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_sunrise = irangeobj.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_sunrise = irangeobj.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_sunrise = irangeobj.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_sunrise = irangeobj.AbsoluteMinimum;
             }
             irangeobj = GetValues("ClimateRecord", "sunset");
             if (irangeobj != null) {
-                m_dRecommendedMaximumWarning_sunset = irangeobj.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_sunset = irangeobj.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_sunset = irangeobj.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_sunset = irangeobj.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_sunset = irangeobj.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_sunset = irangeobj.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_sunset = irangeobj.AbsoluteMinimum;
             }
         }

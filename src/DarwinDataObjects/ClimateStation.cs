@@ -26,29 +26,27 @@ namespace DarwinDataObjects
             // or stay null, in which case CheckValue skips that limit.
             if (ro != null)
             {
-                // All four bounds take the range object's AbsoluteMinimum, so the recommended and
-                // absolute limits hold the same value after this step.
-                m_dRecommendedMaximumWarning_Altitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Altitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Altitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Altitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Altitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Altitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Altitude = ro.AbsoluteMinimum;
             }
 
             ro = GetValues(nameof(ClimateStation), nameof(Latitude));
             if (ro != null)
             {
-                m_dRecommendedMaximumWarning_Latitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Latitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Latitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Latitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Latitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Latitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Latitude = ro.AbsoluteMinimum;
             }
 
             ro = GetValues(nameof(ClimateStation), nameof(Longitude));
             if (ro != null)
             {
-                m_dRecommendedMaximumWarning_Longitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Longitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Longitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Longitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Longitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Longitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Longitude = ro.AbsoluteMinimum;
             }
         }
@@ -78,27 +76,27 @@ namespace DarwinDataObjects
             ro = GetValues(nameof(ClimateStation), nameof(Altitude));
             if (ro != null)
             {
-                m_dRecommendedMaximumWarning_Altitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Altitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Altitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Altitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Altitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Altitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Altitude = ro.AbsoluteMinimum;
             }
 
             ro = GetValues(nameof(ClimateStation), nameof(Latitude));
             if (ro != null)
             {
-                m_dRecommendedMaximumWarning_Latitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Latitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Latitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Latitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Latitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Latitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Latitude = ro.AbsoluteMinimum;
             }
 
             ro = GetValues(nameof(ClimateStation), nameof(Longitude));
             if (ro != null)
             {
-                m_dRecommendedMaximumWarning_Longitude = ro.AbsoluteMinimum;
-                m_dRecommendedMinimumWarning_Longitude = ro.AbsoluteMinimum;
-                m_dAbsoluteMaximumWarning_Longitude = ro.AbsoluteMinimum;
+                m_dRecommendedMaximumWarning_Longitude = ro.RecommendedMaximum;
+                m_dRecommendedMinimumWarning_Longitude = ro.RecommendedMinimum;
+                m_dAbsoluteMaximumWarning_Longitude = ro.AbsoluteMaximum;
                 m_dAbsoluteMinimumWarning_Longitude = ro.AbsoluteMinimum;
             }
         }
