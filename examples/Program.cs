@@ -45,6 +45,16 @@ namespace Example
             project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = day });
             foreach (PropertyGridMessage message in ClimateObject.CheckClimateObject(project, rows, 100))
                 Console.WriteLine("Climate: {0}", message.Message);
+
+            // Compare a project with an edited copy of its design and traffic parts.
+            MEDesignProject copy = new MEDesignProject(project) { designProject = new DesignProject(project.designProject), traffic = new Traffic(project.traffic) };
+            copy.traffic.aadt = 3000;
+            foreach (DarwinComparisonResult difference in project.DarwinCompare(copy))
+                Console.WriteLine("Compare: {0} {1}: {2} -> {3}", difference.ComparisonMessage, difference.darwinDataObjectName, difference.m_objFromFailedComparison, difference.m_objToFailedComparison);
+
+            // A calibration coefficient given as an expression, compiled at run time.
+            CalibrationCoef coefficient = new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "0.5*POW(HAC,2)" };
+            Console.WriteLine("BF1 at HAC = 3: {0}", coefficient.GetCalculatedValue("HAC", 3.0));
         }
     }
 }

@@ -144,6 +144,7 @@ namespace DarwinDataObjects
             // This shares the source's list rather than copying its items.
             m_listFWD = project.fwd;
             m_listStructure = project.designLayer;
+            m_listOptimizationRules = project.optimizationRules;
             m_nAnalysisLevel = project.analysisLevel;
             m_nAnalysisType = project.analysisType;
             m_nBaseMonth = project.baseMonth;

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using DarwinDataObjects;
+using MEDesign;
+using Xunit;
+
+namespace DarwinLibraries.Tests
+{
+    [Collection("Library")]
+    public class DesignDataTests
+    {
+        [Fact]
+        public void CompareReportsOnlyTheChangedValue()
+        {
+            MEDesignProject project = LibraryFixture.ValidProject();
+            MEDesignProject copy = new MEDesignProject(project)
+            {
+                designProject = new DesignProject(project.designProject),
+                traffic = new Traffic(project.traffic),
+            };
+            Assert.Empty(project.DarwinCompare(copy));
+
+            copy.traffic.aadt = 1500;
+            DarwinComparisonResult result = Assert.Single(project.DarwinCompare(copy));
+            Assert.Equal("The values are not equal", result.ComparisonMessage);
+            Assert.Equal("aadt", result.darwinDataObjectName);
+            Assert.Equal(typeof(Traffic), result.DarwinDataObjectType);
+            Assert.Equal(1000.0, result.m_objFromFailedComparison);
+            Assert.Equal(1500.0, result.m_objToFailedComparison);
+
+            copy.designProject.designLayer = new List<DesignLayer> { new DesignLayer() };
+            Assert.Contains(project.DarwinCompare(copy), r => r.ComparisonMessage == "The lists differ in length");
+        }
+
+        [Fact]
+        public void DesignProjectCopyKeepsItsValuesAndOptimizationRules()
+        {
+            DesignProject design = LibraryFixture.ValidProject().designProject;
+            design.designLifeYear = 30;
+            design.optimizationRules.Add(new OptimizationRules { used = true, property = "thickness", ruleinfo = "[thickness] + 1", criteria = "[thickness] >= 5" });
+
+            DesignProject copy = new DesignProject(design);
+
+            Assert.Equal(30, copy.designLifeYear);
+            Assert.Equal("thickness", Assert.Single(copy.optimizationRules).property);
+        }
+
+        [Fact]
+        public void ExportToXmlWritesTheObjectChosenInTheSaveDialog()
+        {
+            Traffic traffic = LibraryFixture.ValidProject().traffic;
+            traffic.stochastic = new List<Stochastic>();
+            traffic.propertyLocked = new List<PropertyLocked>();
+            string path = Path.Combine(Path.GetTempPath(), "traffic-" + Guid.NewGuid().ToString("N") + ".xml");
+
+            // The user's part: type the file name into the open dialog and press Save.
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Save As");
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                using (SaveFileDialog saveFileDialog = new SaveFileDialog())
+                    traffic.ExportToXML(Path.GetTempPath(), saveFileDialog);
+
+                Traffic read;
+                using (StreamReader reader = new StreamReader(path))
+                    read = (Traffic)new XmlSerializer(typeof(Traffic)).Deserialize(reader);
+                Assert.Equal(1000.0, read.aadt);
+                Assert.Empty(traffic.DarwinCompare(read));
+            }
+            finally
+            {
+                timer.Dispose();
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CalibrationExpressionsAreCompiledAndRun()
+        {
+            CalibrationCoef coefficient = new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "0.5*POW(HAC,2)" };
+            Assert.Equal(4.5, coefficient.GetCalculatedValue("HAC", 3.0), 9);
+            Assert.Equal(8.0, coefficient.GetCalculatedValue("HAC", 4.0), 9);
+
+            CalculateEvaluate.CalculateEvaluate limit = new CalculateEvaluate.CalculateEvaluate();
+            limit.BuildClass("[thickness] >= 5 AND [@type] = |JPCP|", false);
+            limit.CompileAssembly();
+            Assert.Equal(new[] { "THICKNESS", "TYPE" }, limit.Parameters);
+            Assert.Equal(true, limit.RunMethod(new object[] { 6.0, "JPCP" }));
+            Assert.Equal(false, limit.RunMethod(new object[] { 4.0, "JPCP" }));
+            Assert.Equal(false, limit.RunMethod(new object[] { 6.0, "CRCP" }));
+
+            CalibrationCoef broken = new CalibrationCoef { calibrationFactor = "0.5*HAC)" };
+            Exception error = Assert.ThrowsAny<Exception>(() => broken.GetCalculatedValue("HAC", 3.0));
+            Assert.StartsWith("Error compiling code", error.Message);
+        }
+
+        [Fact]
+        public void CalculateModulusFollowsTheFormulaOfEachType()
+        {
+            Assert.Equal(12.5, UnboundObject.CalculateModulus(12.5, (int)eModulusType.MODULUS));
+            Assert.Equal(1155.0 + 10 * 555.0, UnboundObject.CalculateModulus(10, (int)eModulusType.RVALUE), 6);
+            Assert.Equal(30000.0 * 8, UnboundObject.CalculateModulus(0.28, (int)eModulusType.LAYER_AI), 6);
+        }
+
+        [Fact]
+        public void OutputExceptionAppendsOneLineToTheErrorLog()
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ME Design");
+            bool created = !Directory.Exists(folder);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string message = "probe " + Guid.NewGuid();
+                DarwinTrace.ExceptionLog.OutputException(4242, new InvalidOperationException(message));
+
+                string[] fields = File.ReadAllLines(Path.Combine(folder, "ErrorLog.txt")).Last().Split('\t');
+                Assert.Equal("Error:4242", fields[1]);
+                Assert.Equal(message, fields[2]);
+            }
+            finally
+            {
+                if (created) Directory.Delete(folder, true);
+            }
+        }
+    }
+}
