@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using DarwinDataObjects;
@@ -55,6 +56,10 @@ namespace Example
             // A calibration coefficient given as an expression, compiled at run time.
             CalibrationCoef coefficient = new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "0.5*POW(HAC,2)" };
             Console.WriteLine("BF1 at HAC = 3: {0}", coefficient.GetCalculatedValue("HAC", 3.0));
+
+            // What a property grid shows for a Traffic property: label and help from the range table.
+            PropertyDescriptor laneWidth = TypeDescriptor.GetProperties(project.traffic)["laneWidth"];
+            Console.WriteLine("Grid label: {0}; help: {1}", laneWidth.DisplayName, laneWidth.Description.Replace("\r\n", "; "));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DarwinLibraries.Tests
 {
     /// <summary>
     /// What the desktop program did at start-up: load the range table into the holders that the
-    /// libraries read. The libraries keep it in static state, so every test shares one collection.
+    /// libraries read, load the editor images and create the property-grid error list. The libraries keep it in static state, so every test shares one collection.
     /// </summary>
     public class LibraryFixture
     {
@@ -26,6 +26,11 @@ namespace DarwinLibraries.Tests
             DarwinObjectGlobal.m_listInterfaceRange = rows;
             ObjectValidation.InterfaceRange = rows;
             DarwinDataObjectGlobal.LoadEditorWarnings();
+
+            DarwinDataObjectGlobal.DefaultPath = AppDomain.CurrentDomain.BaseDirectory;
+            DarwinDataObjectGlobal.LoadEditorImages();
+            DarwinDataObjectGlobal.ProjectErrors = new DarwinProjectErrors();
+            DarwinDataObjectGlobal.ProjectErrors.Change += (message, action) => { };
         }
 
         /// <summary>

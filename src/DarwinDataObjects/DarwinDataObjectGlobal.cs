@@ -812,12 +812,12 @@ namespace DarwinDataObjects
         /// </summary>
         public static void LoadEditorImages()
         {
-            m_imageWarning  = Image.FromFile(DefaultPath + "\\Images\\Warning.png");
-            m_imageError    = Image.FromFile(DefaultPath + "\\Images\\Error.png");
-            m_imageGood     = Image.FromFile(DefaultPath + "\\Images\\Good.png");
-            m_imageEqual    = Image.FromFile(DefaultPath + "\\Images\\Equal.png");
-            m_imageNotEqual = Image.FromFile(DefaultPath + "\\Images\\NotEqual.png");
-            m_imageLock     = Image.FromFile(DefaultPath + "\\Images\\PropertyLock.png");
+            m_imageWarning  = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "Warning.png"));
+            m_imageError    = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "Error.png"));
+            m_imageGood     = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "Good.png"));
+            m_imageEqual    = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "Equal.png"));
+            m_imageNotEqual = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "NotEqual.png"));
+            m_imageLock     = Image.FromFile(System.IO.Path.Combine(DefaultPath, "Images", "PropertyLock.png"));
         }
 
 

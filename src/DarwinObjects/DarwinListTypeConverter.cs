@@ -29,6 +29,19 @@ namespace DarwinObjects
         {
             return true; // this will add a drop down arrow to the field
         }
+
+        /// <summary>
+        /// The choice "Level n" is stored as the integer n, and shown again as "Level n".
+        /// </summary>
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            return int.Parse(value.ToString().Replace("Level ", ""));
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            return value is int ? "Level " + value : base.ConvertTo(context, culture, value, destinationType);
+        }
     }
 
 #pragma warning restore 1591
