@@ -6,6 +6,9 @@ using System.Linq;
 using DarwinDataObjects;
 using DarwinObjects;
 using MEDesign;
+using MEDesignAPI;
+using MEDesignAPI.LORBEFEN;
+using MEDesignAPI.Traffic;
 
 namespace Example
 {
@@ -60,6 +63,16 @@ namespace Example
             // What a property grid shows for a Traffic property: label and help from the range table.
             PropertyDescriptor laneWidth = TypeDescriptor.GetProperties(project.traffic)["laneWidth"];
             Console.WriteLine("Grid label: {0}; help: {1}", laneWidth.DisplayName, laneWidth.Description.Replace("\r\n", "; "));
+
+            // Result files of one analysis (made-up sample input in SampleResults).
+            string results = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleResults");
+            IAnalysis analysis = new ProjectAnalysis(results, eAnalysisType.FLEXIBLE);
+            Console.WriteLine("AC temperature at node 2 on 2020-02-01: {0}", analysis.LORBEFEN.ThermalACFile.GetTemperatureByActualDate(new DateTime(2020, 2, 1), 2));
+            Console.WriteLine("Freeze depth on 2020-02-15 12:00: {0}", analysis.LORBEFEN.FreezeThawFile.GetFreezeThawByActualDate(new DateTime(2020, 2, 15, 12, 0, 0))[0].FreezeDepth);
+            IMonthlyMoisture march = analysis.LORBEFEN.DrainageFile.GetMonthMoistureAt(3, 2020);
+            Console.WriteLine("March 2020 drainage: {0} precipitation days, dry base probability {1}", march.PrecipitationDaysThisMonth, march.DryBaseProbability);
+            double[,] single = new SingleAxleFile(new DirectoryInfo(results)).Data[9];
+            Console.WriteLine("Single axles, class 9, January: {0}, {1}, {2}, {3}", single[0, 0], single[0, 1], single[0, 2], single[0, 3]);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace MEDesignAPI
         protected DateTime ProjectStartDate { get; set; }
         protected Int32 ProjectTotalMonths { get; set; }
         protected String SourceFileName { get; set; }
-        protected List<MEDesign.eAnalysisType> ValidAnalysisTypes { get; set; }
+        protected List<MEDesign.eAnalysisType> ValidAnalysisTypes { get; set; } = new List<MEDesign.eAnalysisType>();
         protected delegate bool TryParser<T>(string s, out T value);
 
         /// <summary>
@@ -38,6 +38,7 @@ namespace MEDesignAPI
             SourceFileName = GetAssociatedIntermediateFileName();
             FullSourceFilePathToParse = Path.Combine(sourceFileDirectory, SourceFileName);
 
+            CreateValidAnalysisTypeList();
             ParseSpecifiedFile();
         }
 

@@ -2,6 +2,8 @@ using MEDesignAPI.APADS;
 using MEDesignAPI.LORBEFEN;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 
 namespace MEDesignAPI.JULEA
 {
@@ -28,11 +30,11 @@ namespace MEDesignAPI.JULEA
         public Int32 Quintile { get; set; }
 
         /// <summary>
-        /// Always returns null.
+        /// The analysis months of the fatigue file, in file order, as "MM/yyyy".
         /// </summary>
         public List<String> GetMonthYear()
         {
-            return null;
+            return FatigueFile.MonthlyFatigues.Select(month => month.Date.ToString("MM/yyyy", CultureInfo.InvariantCulture)).Distinct().ToList();
         }
 
         public Boolean Update()

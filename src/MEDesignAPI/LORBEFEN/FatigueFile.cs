@@ -83,7 +83,7 @@ namespace MEDesignAPI.LORBEFEN
                             var quintile = quintileLine.Split(',');
                             return (ISublayerQuintile)new SublayerQuintile(Convert.ToInt32(quintile[0]),
                                 Convert.ToInt32(quintile[1]),
-                                quintile.Skip(2).Take(5).Select(Convert.ToDouble).ToList());
+                                quintile.Skip(2).Take(6).Select(Convert.ToDouble).ToList());
                         }).ToList()));
 
             return true;

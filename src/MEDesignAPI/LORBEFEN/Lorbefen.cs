@@ -41,10 +41,10 @@ namespace MEDesignAPI.LORBEFEN
         public IThornthwaiteMoistureIndexFile ThornthwaiteMoistureIndexFile { get; }
         public ISpaceFile SpaceFile { get; }
         public INodalDepthFile NodalDepthFile { get; }
-        public IAirTemperatureDistributionFile AirTemperatureDistributionFileByFiveDegreesFile { get; }
-        public IAirTemperatureDistributionFile AirTemperatureDistributionFileByOneDegreeFile { get; }
+        public IAirTemperatureDistributionFile AirTemperatureDistributionFileByFiveDegreesFile => AirTemperatureDistributionByFiveDegreeFile;
+        public IAirTemperatureDistributionFile AirTemperatureDistributionFileByOneDegreeFile => AirTemperatureDistributionByOneDegreeFile;
 
-        public IMoistureFlowFile MoistureFile { get; }
+        public IMoistureFlowFile MoistureFile => MoistureFlowFile;
 
         /// <summary>
         /// Set from the constructor's five-degree distribution argument.
