@@ -40,7 +40,7 @@ namespace DarwinObjects
 
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
-            return value is int ? "Level " + value : base.ConvertTo(context, culture, value, destinationType);
+            return value is int && destinationType == typeof(string) ? "Level " + value : base.ConvertTo(context, culture, value, destinationType);
         }
     }
 
