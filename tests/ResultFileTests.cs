@@ -28,12 +28,13 @@ namespace DarwinLibraries.Tests
 
             Assert.Equal(36.9, lorbefen.ThermalACFile.GetTemperatureByActualDate(new DateTime(2020, 2, 1), 2));
             Assert.Equal(46.0, lorbefen.ThermalPCCFile.GetTemperatureByProjectDate(new DateTime(2020, 3, 1), 0));
+            Assert.Equal(40.1, lorbefen.ThermalPCCFile.GetTemperatureByProjectDate(new DateTime(2020, 2, 1, 12, 0, 0), 0));
             Assert.Equal(4, lorbefen.ThermalPCCFile.GetNumberNodes());
             Assert.Equal(3.0, lorbefen.NodalDepthFile.GetNodalDepth(3));
 
             Assert.Equal(85.0, lorbefen.DrainageFile.GetMonthMoistureAt(1, 2020).DrainageProgress[2].PercentDrainageCompleted);
             IMonthlyMoisture wrapped = lorbefen.DrainageFile.GetAdjustedMonthMoistureAt(5, 2020);
-            Assert.Equal(new[] { 3, 2020, 10 }, new[] { wrapped.TheMonth, wrapped.TheYear, wrapped.PrecipitationDaysThisMonth });
+            Assert.Equal(new[] { 2, 2020, 7 }, new[] { wrapped.TheMonth, wrapped.TheYear, wrapped.PrecipitationDaysThisMonth });
             Assert.Null(lorbefen.DrainageFile.GetMonthMoistureAt(4, 2020));
 
             Assert.Equal(new[] { 0.12, 0.31, 0.45 }, lorbefen.MoistureFlowFile.Porosities);
@@ -41,6 +42,7 @@ namespace DarwinLibraries.Tests
             Assert.Equal(4.0, lorbefen.FreezeThawFile.GetFreezeThawByProjectDate(new DateTime(2020, 2, 1)).FreezeDepth);
             Assert.Equal(new DateTime(2020, 3, 15), lorbefen.FreezeThawFile.AnalysisEnd);
             Assert.Equal(4.5, lorbefen.ThornthwaiteMoistureIndexFile.GetTmiByProjectDate(new DateTime(2020, 3, 1)).Tmi);
+            Assert.Equal(-12.5, lorbefen.ThornthwaiteMoistureIndexFile.GetTmiByProjectDate(new DateTime(2020, 4, 1)).Tmi);
 
             Assert.Equal(260, lorbefen.AirTemperatureDistributionFileByOneDegreeFile.GetAirTemperatureCountByProjectDate(new DateTime(2020, 2, 1), 0));
             Assert.Equal(120, lorbefen.AirTemperatureDistributionFileByFiveDegreesFile.GetAirTemperatureDistributionByActualDate(new DateTime(2020, 3, 1)).CountOfTemperaturesAtGivenTemperature[10]);

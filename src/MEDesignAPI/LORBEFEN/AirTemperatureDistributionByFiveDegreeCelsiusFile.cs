@@ -104,11 +104,10 @@ namespace MEDesignAPI.LORBEFEN
             // Example: data Jan 2000 to Dec 2000 spans 11 months, not 12.
             var analysisTotalMonths = ((AnalysisEnd.Year - AnalysisStart.Year) * 12) + (AnalysisEnd.Month - AnalysisStart.Month);
 
-            // Wraps later project months back into the analysis span; with a span of zero this
-            // loops forever.
+            // Wraps later project months back into the analysis span of span + 1 months.
             while (projectTargetDateTotalMonths > analysisTotalMonths)
             {
-                projectTargetDateTotalMonths -= analysisTotalMonths;
+                projectTargetDateTotalMonths -= analysisTotalMonths + 1;
             }
 
             return AnalysisStart.AddMonths(projectTargetDateTotalMonths);

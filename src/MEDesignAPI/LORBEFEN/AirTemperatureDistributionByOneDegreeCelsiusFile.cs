@@ -119,7 +119,7 @@ namespace MEDesignAPI.LORBEFEN
             int possibleDates = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
             while (monthInterval > possibleDates)
             {
-                monthInterval -= possibleDates;
+                monthInterval -= possibleDates + 1;
             }
 
             return AnalysisStart.AddMonths(monthInterval);

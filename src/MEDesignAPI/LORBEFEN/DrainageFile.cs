@@ -67,7 +67,7 @@ namespace MEDesignAPI.LORBEFEN
             int possibleDates = (EndYear - StartYear) * 12 + (EndMonth - StartMonth);
             while (monthInterval > possibleDates)
             {
-                monthInterval -= possibleDates;
+                monthInterval -= possibleDates + 1;
             }
 
             return new DateTime(StartYear, StartMonth, 1).AddMonths(monthInterval);

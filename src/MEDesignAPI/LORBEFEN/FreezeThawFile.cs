@@ -85,7 +85,7 @@ namespace MEDesignAPI.LORBEFEN
             var possibleDates = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
             while (monthInterval > possibleDates)
             {
-                monthInterval -= possibleDates;
+                monthInterval -= possibleDates + 1;
             }
             return AnalysisStart.AddMonths(monthInterval)
                 .AddDays(Convert.ToDouble(projectDate.Day - ProjectStartDate.Day))

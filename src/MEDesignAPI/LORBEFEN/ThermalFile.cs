@@ -73,13 +73,13 @@ namespace MEDesignAPI.LORBEFEN
                 throw new ProjectDateInvalidException("ProjectDate entered is not valid.");
             }
 
-            // Item1 keeps the day and time of AnalysisStart shifted by whole months, so a match
-            // needs a profile at that same day and hour.
+            // Item1 is AnalysisStart shifted by whole months; the day and hour offset of
+            // projectDate from ProjectStartDate is carried over to it.
             Tuple<DateTime, int> dateAndDuplicates = GetActualDateByProjectDate(projectDate);
             List<TemperatureProfile> returnValue =
                 NodalTempsAtOneInchIncrements.FindAll(delegate (TemperatureProfile x)
                 {
-                    return x.ProfileDate == dateAndDuplicates.Item1;
+                    return x.ProfileDate == dateAndDuplicates.Item1.AddDays(projectDate.Day - ProjectStartDate.Day).AddHours(projectDate.Hour - ProjectStartDate.Hour);
                 });
 
             if (returnValue != null && returnValue.Count > 0)
@@ -111,7 +111,7 @@ namespace MEDesignAPI.LORBEFEN
         }
 
         /// <summary>
-        /// Unlike GetTemperatureByProjectDate, this also carries over the day and hour offset of
+        /// Like GetTemperatureByProjectDate, this carries over the day and hour offset of
         /// projectDate from ProjectStartDate.
         /// </summary>
         public TemperatureProfile GetTemperatureProfileByProjectDate(DateTime projectDate)
@@ -180,8 +180,8 @@ namespace MEDesignAPI.LORBEFEN
 
         /// <summary>
         /// Maps a project date onto a month of the analysis period. For example, an analysis period
-        /// from January to December of one year spans 11 months, so a project offset of 25 months
-        /// becomes 14, then 3, with a count of 2.
+        /// from January to December of one year holds 12 months, so a project offset of 25 months
+        /// becomes 13, then 1, with a count of 2.
         /// </summary>
         private Tuple<DateTime, int> GetActualDateByProjectDate(DateTime projectDate)
         {
@@ -194,7 +194,7 @@ namespace MEDesignAPI.LORBEFEN
             int counter = 0;
             while (projectMonthOffset > analysisTotalMonths)
             {
-                projectMonthOffset -= analysisTotalMonths;
+                projectMonthOffset -= analysisTotalMonths + 1;
                 counter++;
             }
 

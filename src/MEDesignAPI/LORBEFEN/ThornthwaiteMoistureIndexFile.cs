@@ -85,8 +85,8 @@ namespace MEDesignAPI.LORBEFEN
         }
 
         /// <summary>
-        /// Same month wrapping as in ThermalFile, without a wrap count. For example, with 11
-        /// analysis months a project offset of 14 maps to month 3 after the start.
+        /// Same month wrapping as in ThermalFile, without a wrap count. For example, with 12
+        /// analysis months a project offset of 14 maps to month 2 after the start.
         /// </summary>
         private DateTime GetActualDateByProjectDate(DateTime projectDate)
         {
@@ -98,7 +98,7 @@ namespace MEDesignAPI.LORBEFEN
 
             while (projectMonthOffset > analysisTotalMonths)
             {
-                projectMonthOffset -= analysisTotalMonths;
+                projectMonthOffset -= analysisTotalMonths + 1;
             }
 
             return AnalysisStart.AddMonths(projectMonthOffset);
