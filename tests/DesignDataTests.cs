@@ -101,6 +101,11 @@ namespace DarwinLibraries.Tests
             Assert.Equal(false, limit.RunMethod(new object[] { 4.0, "JPCP" }));
             Assert.Equal(false, limit.RunMethod(new object[] { 6.0, "CRCP" }));
 
+            CalculateEvaluate.CalculateEvaluate absolute = new CalculateEvaluate.CalculateEvaluate();
+            absolute.BuildClass("ABS([x]) <= 2", false);
+            absolute.CompileAssembly();
+            Assert.Equal(true, absolute.RunMethod(new object[] { -1.5 }));
+
             CalibrationCoef broken = new CalibrationCoef { calibrationFactor = "0.5*HAC)" };
             Exception error = Assert.ThrowsAny<Exception>(() => broken.GetCalculatedValue("HAC", 3.0));
             Assert.StartsWith("Error compiling code", error.Message);
@@ -112,6 +117,18 @@ namespace DarwinLibraries.Tests
             Assert.Equal(12.5, UnboundObject.CalculateModulus(12.5, (int)eModulusType.MODULUS));
             Assert.Equal(1155.0 + 10 * 555.0, UnboundObject.CalculateModulus(10, (int)eModulusType.RVALUE), 6);
             Assert.Equal(30000.0 * 8, UnboundObject.CalculateModulus(0.28, (int)eModulusType.LAYER_AI), 6);
+
+            // DCP: 0.5 in/blow and 12.7 mm/blow are the same penetration.
+            Assert.Equal(15632.5, UnboundObject.CalculateModulus(0.5, (int)eModulusType.DCP), 1);
+            ApplicationSetup.UnitType = eUnitType.METRIC;
+            try
+            {
+                Assert.Equal(107.8, UnboundObject.CalculateModulus(12.7, (int)eModulusType.DCP), 1);
+            }
+            finally
+            {
+                ApplicationSetup.UnitType = eUnitType.ENGLISH;
+            }
         }
 
         [Fact]

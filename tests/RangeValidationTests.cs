@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DarwinDataObjects;
+using MEDesign;
 using Xunit;
 
 namespace DarwinLibraries.Tests
@@ -62,7 +63,7 @@ namespace DarwinLibraries.Tests
         {
             MEDesignProject project = LibraryFixture.ValidProject();
             DateTime first = new DateTime(2020, 1, 1);
-            project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = Day(first, 5, "5 30 0 -999 40 10 70") });
+            project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = Day(first, 5, "5 30 0 8 40 10 -999") });
             project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = Day(first.AddDays(1), 3, "3 30 0 8 40 10 120") });
             project.climateObject.climateRecord.Add(new ClimateRecord { dailyRecord = Day(first.AddDays(3)) });
 
@@ -75,6 +76,19 @@ namespace DarwinLibraries.Tests
                 "Missing date/hour at " + first.AddDays(1).ToShortDateString(),
             }, messages.Select(m => m.Message));
             Assert.All(messages, m => Assert.True(m.IsError));
+
+            // In metric mode a drop of 20 degrees is reported by its size.
+            project.climateObject.climateRecord = new List<ClimateRecord> { new ClimateRecord { dailyRecord = Day(first, 5, "5 10 0 8 40 10 70") } };
+            ApplicationSetup.UnitType = eUnitType.METRIC;
+            try
+            {
+                Assert.Contains(first.AddHours(5) + " air temperature change from hour to hour (20) is greater than warning level (16.7)",
+                    ClimateObject.CheckClimateObject(project, DarwinDataObjectGlobal.RangeList, 100).Select(m => m.Message));
+            }
+            finally
+            {
+                ApplicationSetup.UnitType = eUnitType.ENGLISH;
+            }
         }
 
         /// <summary>

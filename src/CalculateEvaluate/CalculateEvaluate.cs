@@ -35,11 +35,6 @@ namespace CalculateEvaluate
         {
             IsCalculated = isCalculated;
 
-            // determine what other evaluation is needed, to be performed on the string
-            // 1) replace ' with "
-            // 2) add Math. to member names, as required
-            expression = RefineEvaluationString(expression);
-
             // massage boolean expression into form required by Warning Limits to do the evaluation
             if (isCalculated == false)
             {
@@ -91,6 +86,11 @@ namespace CalculateEvaluate
                     }
                 }
             }
+
+            // determine what other evaluation is needed, to be performed on the string
+            // 1) replace ' with "
+            // 2) add Math. to member names, as required
+            expression = RefineEvaluationString(expression);
 
             SourceText = new StringBuilder();
             StringWriter sw = new StringWriter(SourceText);

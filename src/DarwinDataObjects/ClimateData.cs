@@ -366,7 +366,7 @@ namespace DarwinDataObjects
 
         /// <summary>
         /// Checks each field against the range registered under a grid-object name and a property
-        /// key. The keys are spelled as they stand, such as "TemperatureMar" and the lower-case
+        /// key. The keys are spelled as they stand, such as "TemperatureMarch" and the lower-case
         /// humidity names, and must match the range table exactly. Errors are returned in the order
         /// the checks are made.
         /// </summary>
@@ -394,7 +394,7 @@ namespace DarwinDataObjects
                 listErrorObjects.Add(errorObject);
 
             // Climate summary grid       
-            errorObject = ErrorCheckValue.CheckValue(ob, "ClimateSummaryGridObject", "TemperatureMar", m_dAirTempMar, listErrorObjects_Sub);
+            errorObject = ErrorCheckValue.CheckValue(ob, "ClimateSummaryGridObject", "TemperatureMarch", m_dAirTempMar, listErrorObjects_Sub);
             if (errorObject != null)
                 listErrorObjects.Add(errorObject);
 
@@ -423,8 +423,8 @@ namespace DarwinDataObjects
             if (errorObject != null)
                 listErrorObjects.Add(errorObject);
 
-            // Climate property grid       
-            errorObject = ErrorCheckValue.CheckValue(ob, "ClimatePropertyGridObject", "TemperatureSeptember", m_dAirTempSep, listErrorObjects_Sub);
+            // Climate summary grid       
+            errorObject = ErrorCheckValue.CheckValue(ob, "ClimateSummaryGridObject", "TemperatureSeptember", m_dAirTempSep, listErrorObjects_Sub);
             if (errorObject != null)
                 listErrorObjects.Add(errorObject);
 

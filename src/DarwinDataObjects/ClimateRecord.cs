@@ -236,9 +236,9 @@ namespace DarwinDataObjects {
             // mixed with new ones.
             m_listHourRecord = new List<HourlyClimateRecord>();
             try {
-                // Splitting on '\n' alone leaves the '\r' of "\r\n" at the end of each line, so
-                // each hour line reaches HourlyClimateRecord with that character still on it.
-                strRecord = m_strDailyRecord.Split('\n');
+                // The '\r' of "\r\n" is dropped first, so no hour line reaches HourlyClimateRecord
+                // with that character still on it.
+                strRecord = m_strDailyRecord.Replace("\r", "").Split('\n');
                 strRecord1 = strRecord[0].Split(' ');
 
                 int nMonth = int.Parse(strRecord1[0]);
@@ -599,7 +599,7 @@ namespace DarwinDataObjects {
                             DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                             InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "maxAirChange");
                             if (interfacerango != null) {
-                                strMessage = date.ToString() + string.Format(interfacerango.Description, (hourRecord.airTemp - dPreviousAirTemp), (16.7));
+                                strMessage = date.ToString() + string.Format(interfacerango.Description, Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (16.7));
                             } else {
                                 strMessage = date.ToString() + string.Format(" air temperature change from hour to hour is greater than warning level ({1})", Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (16.7));
                             }

@@ -821,9 +821,9 @@ namespace DarwinDataObjects
                         dModulus *= 0.0068947573;
                     break;
                 case 4: //DCPI
-                    // For every unit type other than ENGLISH, the input is multiplied by 25.4
-                    // before the CBR formula below uses it.
-                    if (ApplicationSetup.UnitType != eUnitType.ENGLISH)
+                    // An ENGLISH input in inches per blow is multiplied by 25.4 to the mm per blow
+                    // that the CBR formula below uses; a metric input already is in mm per blow.
+                    if (ApplicationSetup.UnitType == eUnitType.ENGLISH)
                         dRepresent *= 25.4;
 
                     // The input is floored at 1.0 because it is the base of a power in the

@@ -84,7 +84,7 @@ namespace MEDesign
 
         public const double MPA_TO_PSF = 20885.43423;
 
-        public const double PSI_TO_KBAR = 6.8074E-05;
+        public const double PSI_TO_KBAR = 6.8947573E-05;
 
         #endregion stress conversions
 
@@ -106,9 +106,9 @@ namespace MEDesign
 
         public const double J_TO_BTU = 0.0009478171;
 
-        public const double MJ_TO_ERG = 1.0E+14;
+        public const double MJ_TO_ERG = 1.0E+13;
 
-        public const double MJ_TO_DYNECM = 1.0E+14;
+        public const double MJ_TO_DYNECM = 1.0E+13;
 
         #endregion energy conversions
 
@@ -132,7 +132,7 @@ namespace MEDesign
 
         #region viscosity conversions
 
-        public const double POISE_TO_PASEC = 1.0E-03;
+        public const double POISE_TO_PASEC = 1.0E-01;
 
         public const double CENTISTOKE_TO_CENTISTOKE = 1.0;
 
