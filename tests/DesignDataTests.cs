@@ -34,6 +34,13 @@ namespace DarwinLibraries.Tests
 
             copy.designProject.designLayer = new List<DesignLayer> { new DesignLayer() };
             Assert.Contains(project.DarwinCompare(copy), r => r.ComparisonMessage == "The lists differ in length");
+
+            PCCObject layer = new PCCObject();
+            Assert.Empty(layer.DarwinCompare(new PCCObject(layer)));
+
+            // As read back from its XML file, with an empty locked-property list, against a new project.
+            project.designProject.propertyLocked = new List<PropertyLocked>();
+            Assert.Contains(project.DarwinCompare(new MEDesignProject()), r => r.darwinDataObjectName == "propertyLocked");
         }
 
         [Fact]
@@ -47,6 +54,11 @@ namespace DarwinLibraries.Tests
 
             Assert.Equal(30, copy.designLifeYear);
             Assert.Equal("thickness", Assert.Single(copy.optimizationRules).property);
+
+            PCCRehab rehab = new PCCRehab { transverseLTE = 70, existingFatigueCracking = 5 };
+            Assert.Empty(rehab.DarwinCompare(new PCCRehab(rehab)));
+            FWD fwd = new FWD { location = "MP 12", frequency = 30, surfaceTemperature = 80, airTemperature = 70, useTest = false, isAverage = true, subgradeK = 150 };
+            Assert.Empty(fwd.DarwinCompare(new FWD(fwd)));
         }
 
         [Fact]

@@ -937,9 +937,8 @@ namespace DarwinDataObjects
         //*****************************************************************************************
         public List<DarwinComparisonResult> DarwinCompare(object obj)
         {
-            // Null lists are replaced with empty ones here, so the count checks further down can
-            // run on this object without a null check. The comparison object's lists get no such
-            // treatment.
+            // Null lists are replaced with empty ones here, and on the comparison object right after
+            // the cast, so the count checks further down can run without a null check.
             if (this.propertyLocked == null)
             {
                 this.propertyLocked = new List<PropertyLocked>();
@@ -953,6 +952,14 @@ namespace DarwinDataObjects
             // The direct cast throws InvalidCastException when obj is not an AsphaltObject, and a
             // null obj fails on the first member access below.
             AsphaltObject comparisonObject = (AsphaltObject)obj;
+            if (comparisonObject.propertyLocked == null)
+            {
+                comparisonObject.propertyLocked = new List<PropertyLocked>();
+            }
+            if (comparisonObject.stochastic == null)
+            {
+                comparisonObject.stochastic = new List<Stochastic>();
+            }
 
             // Items are paired up by position, so the lists are compared only when their lengths
             // match. A length mismatch is reported as one result for the whole list rather than

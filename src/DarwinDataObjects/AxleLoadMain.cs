@@ -128,7 +128,7 @@ namespace DarwinDataObjects
             // Properties locked
             if (propertyLocked != null)
             {
-                if (alm.propertyLocked.Count == this.propertyLocked.Count)
+                if ((alm.propertyLocked != null) && (alm.propertyLocked.Count == this.propertyLocked.Count))
                 {
                     for (int icount = 0; icount < alm.propertyLocked.Count; icount++)
                     {

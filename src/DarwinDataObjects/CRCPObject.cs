@@ -214,15 +214,15 @@ namespace DarwinDataObjects
 
             CRCPObject compareObject = (CRCPObject)obj;
 
-            // When this object's list is set, the other object's list is dereferenced without a
-            // null check.
+            // When this object's list is set, a null list on the other object is reported as a
+            // length mismatch.
             if (propertyLocked != null)
             {
 
 
                 // Lists of equal length are compared item by item in order, so the same entries in
                 // a different order still produce differences.
-                if (compareObject.propertyLocked.Count == propertyLocked.Count)
+                if ((compareObject.propertyLocked != null) && (compareObject.propertyLocked.Count == propertyLocked.Count))
                 {
 
                     for (int i = 0; i < compareObject.propertyLocked.Count; i++)

@@ -303,13 +303,14 @@ namespace DarwinDataObjects
 
         public List<DarwinComparisonResult> DarwinCompare(Object obj)
         {
-            // Null lists on this instance are replaced with empty ones before comparing, so a null
-            // on this side stops counting as a difference. The other object's lists are left as
-            // they are.
+            // Null lists on this instance, and after the cast on the other one, are replaced with
+            // empty ones before comparing, so a null on either side stops counting as a difference.
             propertyLocked = propertyLocked ?? new List<PropertyLocked>();
             stochastic = stochastic ?? new List<Stochastic>();
             // The cast throws InvalidCastException if obj is not a ClimateData.
             var comparisonObject = (ClimateData)obj;
+            comparisonObject.propertyLocked = comparisonObject.propertyLocked ?? new List<PropertyLocked>();
+            comparisonObject.stochastic = comparisonObject.stochastic ?? new List<Stochastic>();
             var results = CompareProperties(comparisonObject);
     
             return results;

@@ -54,12 +54,13 @@ namespace DarwinDataObjects
         #region IDarwinComparison
         public List<DarwinComparisonResult> DarwinCompare(Object obj)
         {
-            // Null lists on this side become empty lists. Because of that, the null-only branch
-            // below can be reached only when the other object's list is null.
+            // Null lists on this side, and after the cast on the other side, become empty lists.
             propertyLocked = propertyLocked ?? new List<PropertyLocked>();
             stochastic = stochastic ?? new List<Stochastic>();
             var results = new List<DarwinComparisonResult>();
             var comparisonObject = (ClimateObject)obj;
+            comparisonObject.propertyLocked = comparisonObject.propertyLocked ?? new List<PropertyLocked>();
+            comparisonObject.stochastic = comparisonObject.stochastic ?? new List<Stochastic>();
 
             if (climateStation.Count == comparisonObject.climateStation.Count)
             {

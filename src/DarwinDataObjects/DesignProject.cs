@@ -686,8 +686,8 @@ namespace DarwinDataObjects
             // Comparison on the propertyLocked lists.
             if (propertyLocked != null)
             {
-                // Only this side's propertyLocked is tested for null before its Count is read.
-                if (comparisonObject.propertyLocked.Count == propertyLocked.Count)
+                // A null list on the other side is reported as a length mismatch.
+                if ((comparisonObject.propertyLocked != null) && (comparisonObject.propertyLocked.Count == propertyLocked.Count))
                 {
                     for (int pli = 0; pli < comparisonObject.propertyLocked.Count; pli++)
                     {

@@ -47,14 +47,20 @@ namespace DarwinDataObjects
         }
 
         /// <summary>
-        /// Only the base state and the test list are copied, and the list is shared by reference
-        /// rather than duplicated. Location, frequency, temperatures, the flags and subgradeK keep
-        /// the constructor-free field defaults (imperial), whatever the source object held.
+        /// Copies the base state, the test list, location, frequency, temperatures, the flags and
+        /// subgradeK. The list is shared by reference rather than duplicated.
         /// </summary>
         public FWD(FWD fwd)
             : base(fwd)
         {
             m_listFWDTest = fwd.fwdTest;
+            strLocation = fwd.location;
+            m_dFrequency = fwd.frequency;
+            m_dSurfaceTemperature = fwd.surfaceTemperature;
+            m_dAirTemperature = fwd.airTemperature;
+            m_bUseTest = fwd.useTest;
+            m_bIsAverage = fwd.isAverage;
+            m_dSubgradeK = fwd.subgradeK;
         }
 
         public List<FWDTest> fwdTest
@@ -188,9 +194,8 @@ namespace DarwinDataObjects
             // Check Darwin blocks
             if (this.propertyLocked != null)
             {
-                // Only this object's list is checked for null. If the other object's
-                // propertyLocked is null while this one is not, the call throws.
-                if (comparisonObject.propertyLocked.Count == this.propertyLocked.Count)
+                // A null propertyLocked on the other object is reported as a length mismatch.
+                if ((comparisonObject.propertyLocked != null) && (comparisonObject.propertyLocked.Count == this.propertyLocked.Count))
                 {
                     for (int i = 0; i < comparisonObject.propertyLocked.Count; i++)
                     {

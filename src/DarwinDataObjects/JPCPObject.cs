@@ -267,8 +267,8 @@ namespace DarwinDataObjects
             if (propertyLocked != null)
             {
                 // Checked only when this side's propertyLocked is not null. A null on the other
-                // side then throws, unlike the null handling for stochastic.
-                if (compareMe.propertyLocked.Count == propertyLocked.Count)
+                // side is reported as a length mismatch.
+                if ((compareMe.propertyLocked != null) && (compareMe.propertyLocked.Count == propertyLocked.Count))
                 {
                     // Loop and compare each sub property. This dives all the way down through the methods.
                     for (int i = 0; i < compareMe.propertyLocked.Count; i++)

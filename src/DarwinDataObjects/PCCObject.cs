@@ -484,8 +484,9 @@ namespace DarwinDataObjects
     /// </summary>
     public List<DarwinComparisonResult> DarwinCompare(object obj)
     {
-      // Both lists are created empty when missing, so this side is never null when compared. Note
-      // that this changes the object being compared, not only the result.
+      // Both lists are created empty when missing, on this side and, after the cast, on the other,
+      // so neither side is null when compared. Note that this changes the objects being compared,
+      // not only the result.
       if (propertyLocked == null)
         propertyLocked = new List<PropertyLocked>();
 
@@ -494,6 +495,11 @@ namespace DarwinDataObjects
 
       List<DarwinComparisonResult> result = new List<DarwinComparisonResult>();
       var comp = (PCCObject)obj;
+      if (comp.propertyLocked == null)
+        comp.propertyLocked = new List<PropertyLocked>();
+
+      if (comp.stochastic == null)
+        comp.stochastic = new List<Stochastic>();
 
       if (this.propertyLocked != null)
       {

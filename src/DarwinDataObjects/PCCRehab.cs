@@ -26,7 +26,7 @@ namespace DarwinDataObjects
         private double m_dNumberPunchoutsRep = 0;
         /// <summary>
         /// The field initialisers are the defaults a new design starts from. The copy constructor
-        /// overwrites most of them, but not all.
+        /// overwrites them.
         /// </summary>
         private double _transverseLTE = 50;
         private double _existingTransverseCracking = 100;
@@ -48,8 +48,7 @@ namespace DarwinDataObjects
         }
 
         /// <summary>
-        /// Copies the base part through DarwinObject, then the fields listed here. transverseLTE
-        /// and existingFatigueCracking are not copied, so the copy keeps the defaults of 50 and 0.
+        /// Copies the base part through DarwinObject, then the fields listed here.
         /// </summary>
         public PCCRehab(PCCRehab pccrehab) :
             base(pccrehab)
@@ -70,6 +69,8 @@ namespace DarwinDataObjects
             _existingFatigueCrackingSeverity = pccrehab.existingFatigueCrackingSeverity;
             _existingTransverseCrackingSeverity = pccrehab.existingTransverseCrackingSeverity;
             _existingTransverseCracking = pccrehab.existingTransverseCracking;
+            _transverseLTE = pccrehab.transverseLTE;
+            _existingFatigueCracking = pccrehab.existingFatigueCracking;
         }
 
         [System.ComponentModel.ReadOnly(false)]
@@ -211,14 +212,13 @@ namespace DarwinDataObjects
             List<DarwinComparisonResult> list = new List<DarwinComparisonResult>();
             PCCRehab comparisonObject = (PCCRehab)obj;
 
-            // Only this side's list is null-checked. If the other side's propertyLocked is null
-            // while this one is not, reading its Count throws.
+            // A null propertyLocked on the other side is reported as a length mismatch.
             if (propertyLocked != null)
             {
                 // Entries are paired by index, so equal lists in a different order report
                 // differences. A count mismatch gives a single result and skips the per-entry
                 // comparison.
-                if (comparisonObject.propertyLocked.Count == this.propertyLocked.Count)
+                if ((comparisonObject.propertyLocked != null) && (comparisonObject.propertyLocked.Count == this.propertyLocked.Count))
                 {
                     for (int i = 0; i < comparisonObject.propertyLocked.Count; i++)
                     {

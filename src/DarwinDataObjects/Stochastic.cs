@@ -41,8 +41,7 @@ namespace DarwinDataObjects
         } // ASSURE MIN, MAX, and INCREMENT are set
 
         /// <summary>
-        /// Copies only increment, max, min, sigma and property. The copy gets use false, layer -1
-        /// and an empty objectClass.
+        /// Copies increment, max, min, sigma, property, use, layer and objectClass.
         /// </summary>
         public Stochastic(Stochastic stochastic)
         {
@@ -51,6 +50,9 @@ namespace DarwinDataObjects
             m_dMin = stochastic.min;
             m_dSigma = stochastic.sigma;
             m_strProperty = stochastic.property;
+            m_bUse = stochastic.use;
+            m_nLayer = stochastic.layer;
+            m_strClass = stochastic.objectClass;
         }
 
         public string property

@@ -117,10 +117,8 @@ namespace DarwinDataObjects
 
             if (this.isComputeredCoef != comparisonObject.isComputeredCoef)
             {
-                // The display name given here is "isComputerCoef", not the property name
-                // isComputeredCoef. Display lookups keyed on this string must use it as written.
                 list.Add(new DarwinComparisonResult(MEDesign.ApplicationSetup.NotEqualMessage,
-                   this.isComputeredCoef, comparisonObject.isComputeredCoef, new DarwinObjects.DataObjectDisplayRelator(this.GetType(), null, "isComputerCoef", "")));
+                   this.isComputeredCoef, comparisonObject.isComputeredCoef, new DarwinObjects.DataObjectDisplayRelator(this.GetType(), null, "isComputeredCoef", "")));
             }
 
             if (this.mixContraction != comparisonObject.mixContraction)

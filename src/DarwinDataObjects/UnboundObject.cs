@@ -508,10 +508,9 @@ namespace DarwinDataObjects
             List<DarwinComparisonResult> modComparison = new List<DarwinComparisonResult>();
             UnboundObject unbComparison = new UnboundObject();
 
-            // A null propertyLocked or stochastic list on this object is replaced with an empty
-            // list, so this method changes the receiver. Because of this, the propertyLocked block
-            // below always runs. The "one side null" stochastic branch can then fire only when the
-            // other object's list is null.
+            // A null propertyLocked or stochastic list on this object, and after the cast on the
+            // other one, is replaced with an empty list, so this method changes both objects.
+            // Because of this, the propertyLocked block below always runs.
             if (this.propertyLocked == null)
                 this.propertyLocked = new List<PropertyLocked>();
 
@@ -521,11 +520,16 @@ namespace DarwinDataObjects
             // The cast throws if obj is anything other than an UnboundObject. The fresh object
             // created above is discarded at this point.
             unbComparison = (UnboundObject)obj;
+            if (unbComparison.propertyLocked == null)
+                unbComparison.propertyLocked = new List<PropertyLocked>();
+
+            if (unbComparison.stochastic == null)
+                unbComparison.stochastic = new List<Stochastic>();
 
             // Each k list is sorted in place on both objects, so after a comparison their order is
             // ascending by value. A result is added for every differing position, so one list
-            // difference can appear several times. When the two counts differ, this block adds
-            // nothing.
+            // difference can appear several times. When the two counts differ, one length mismatch
+            // is added.
             if (this.k1.Count == unbComparison.k1.Count)
             {
                 this.k1.Sort();
@@ -539,6 +543,11 @@ namespace DarwinDataObjects
                                                                                   null, "k1", "k1")));
                 }
             }
+            else
+                modComparison.Add(new DarwinComparisonResult(ApplicationSetup.ListLengthMismatch,
+                                                this.k1, unbComparison.k1,
+                                                new DataObjectDisplayRelator(this.GetType(),
+                                                                                  null, "k1", "k1")));
 
             if (this.k2.Count == unbComparison.k2.Count)
             {
@@ -553,6 +562,11 @@ namespace DarwinDataObjects
                                                                                   null, "k2", "k2")));
                 }
             }
+            else
+                modComparison.Add(new DarwinComparisonResult(ApplicationSetup.ListLengthMismatch,
+                                                this.k2, unbComparison.k2,
+                                                new DataObjectDisplayRelator(this.GetType(),
+                                                                                  null, "k2", "k2")));
 
             if (this.k3.Count == unbComparison.k3.Count)
             {
@@ -567,6 +581,11 @@ namespace DarwinDataObjects
                                                                                   null, "k3", "k3")));
                 }
             }
+            else
+                modComparison.Add(new DarwinComparisonResult(ApplicationSetup.ListLengthMismatch,
+                                                this.k3, unbComparison.k3,
+                                                new DataObjectDisplayRelator(this.GetType(),
+                                                                                  null, "k3", "k3")));
 
             if (this.unboundSieve.Count == unbComparison.unboundSieve.Count)
             {
