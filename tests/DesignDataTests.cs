@@ -113,8 +113,14 @@ namespace DarwinLibraries.Tests
             Assert.Equal(false, limit.RunMethod(new object[] { 4.0, "JPCP" }));
             Assert.Equal(false, limit.RunMethod(new object[] { 6.0, "CRCP" }));
 
+            // Built again on the same instance: the literal keeps its case and true stays a keyword.
+            limit.BuildClass("[@type] = |Jpcp| AND ([thickness] >= 5) = true", false);
+            limit.CompileAssembly();
+            Assert.Equal(new[] { "TYPE", "THICKNESS" }, limit.Parameters);
+            Assert.Equal(true, limit.RunMethod(new object[] { "Jpcp", 6.0 }));
+
             CalculateEvaluate.CalculateEvaluate absolute = new CalculateEvaluate.CalculateEvaluate();
-            absolute.BuildClass("ABS([x]) <= 2", false);
+            absolute.BuildClass("ABS([absorptivity]) <= 2", false);
             absolute.CompileAssembly();
             Assert.Equal(true, absolute.RunMethod(new object[] { -1.5 }));
 

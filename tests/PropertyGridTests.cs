@@ -47,6 +47,9 @@ namespace DarwinLibraries.Tests
                     Assert.True(editor.GetPaintValueSupported(context));
                     editor.PaintValue(new PaintValueEventArgs(context, item.Value, graphics, new Rectangle(0, 0, 20, 20)));
                 }
+                // A value not set yet paints too.
+                GridItem aadt = items.Single(i => i.PropertyDescriptor.Name == "aadt");
+                ((DarwinTypeEditor)aadt.PropertyDescriptor.GetEditor(typeof(UITypeEditor))).PaintValue(new PaintValueEventArgs((ITypeDescriptorContext)aadt, null, graphics, new Rectangle(0, 0, 20, 20)));
             }
             DarwinDataObjectGlobal.ProjectErrors.Change -= count;
 

@@ -34,11 +34,17 @@ namespace CalculateEvaluate
         public void BuildClass(string expression, bool isCalculated)
         {
             IsCalculated = isCalculated;
+            MethodInfo = null;
+            DllBytes = null;
+            Parameters.Clear();
 
             // massage boolean expression into form required by Warning Limits to do the evaluation
             if (isCalculated == false)
             {
-                expression = Whitespace.Replace(expression.ToUpper().Replace("|", "'")
+                // names are upper-cased; string literals keep their case, and true and false stay C# keywords
+                expression = Regex.Replace(expression, @"([|'])[^|']*[|']|\w+", m => m.Groups[1].Success ? m.Value
+                    : Regex.IsMatch(m.Value, "^(true|false)$", RegexOptions.IgnoreCase) ? m.Value.ToLower() : m.Value.ToUpper());
+                expression = Whitespace.Replace(expression.Replace("|", "'")
                     .Replace(">=", ">>").Replace("<=", "<<"), " ")
                     .Replace(" AND ", " && ")
                     .Replace(" OR ", " || ")
@@ -427,7 +433,7 @@ namespace CalculateEvaluate
                 bool isMatch = (MathClassMemberLookup[match.Value.ToUpper()] != null);
                 if (!tested.Contains(match.Value) & isMatch)
                 {
-                    expression = expression.Replace(match.Value, "Math." + MathClassMemberLookup[match.Value.ToUpper()].ToString());
+                    expression = Regex.Replace(expression, @"\b" + match.Value + @"\b", "Math." + MathClassMemberLookup[match.Value.ToUpper()].ToString());
                 }
                 tested.Add(match.Value);
             }

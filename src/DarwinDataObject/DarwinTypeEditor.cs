@@ -77,7 +77,7 @@ namespace DarwinDataObject
 
             // Message text is offset by about 7 pixels per character of the value so it lands
             // after the displayed value.
-            int TextLength = e.Value.ToString().Length;
+            int TextLength = Convert.ToString(e.Value).Length;
             Rectangle rect = e.Bounds;
 
             //=================================================

@@ -10,6 +10,7 @@ namespace DarwinObjects
     public class GlobalizedObject : ICustomTypeDescriptor
     {
         private PropertyDescriptorCollection globalizedProps;
+        private Attribute[] globalizedFilter;
 
         private int m_nErrorStatus = 0;
         private string m_strErrorMessage = "";
@@ -126,10 +127,11 @@ namespace DarwinObjects
 
         public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            // The wrapped descriptors are built once and cached. Later calls return the same
-            // collection even when they pass different attribute filters.
-            if (globalizedProps == null)
+            // The wrapped descriptors are cached, and built again when a call passes another
+            // attribute filter than the one they were built with.
+            if (globalizedProps == null || globalizedFilter != attributes)
             {
+                globalizedFilter = attributes;
                 System.ComponentModel.PropertyDescriptorCollection baseProps = System.ComponentModel.TypeDescriptor.GetProperties(this, attributes, true);
 
                 // Create a collection object to hold property descriptors
@@ -149,10 +151,11 @@ namespace DarwinObjects
 
         public PropertyDescriptorCollection GetProperties()
         {
-            // This shares the cache with the filtered overload, so whichever overload runs first
-            // decides the contents.
-            if (globalizedProps == null)
+            // This shares the cache with the filtered overload, and builds it again when the
+            // filtered overload built it last.
+            if (globalizedProps == null || globalizedFilter != null)
             {
+                globalizedFilter = null;
                 System.ComponentModel.PropertyDescriptorCollection baseProps = System.ComponentModel.TypeDescriptor.GetProperties(this, true);
 
                 // Create a collection object to hold property descriptors

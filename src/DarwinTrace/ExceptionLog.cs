@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Runtime.CompilerServices;
 
 namespace DarwinTrace
 {
@@ -11,8 +12,9 @@ namespace DarwinTrace
         /// <summary>
         /// Opens the file, appends one tab separated line and closes it on every call, so nothing
         /// stays buffered if the process dies. If the file cannot be opened, the call returns
-        /// without logging and without throwing.
+        /// without logging and without throwing. One call runs at a time, as the writer is shared.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         static public void OutputException(int errorId, Exception e)
         {
             OpenWriter();
