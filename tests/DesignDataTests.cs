@@ -41,6 +41,21 @@ namespace DarwinLibraries.Tests
             // As read back from its XML file, with an empty locked-property list, against a new project.
             project.designProject.propertyLocked = new List<PropertyLocked>();
             Assert.Contains(project.DarwinCompare(new MEDesignProject()), r => r.darwinDataObjectName == "propertyLocked");
+
+            // Table rows, daily climate records and coefficients, one of them unnamed, are compared one by one.
+            project.traffic.axlesPerTruckMain.axlesPerTruck.Add(new AxlesPerTruck(9, 2, 1.5));
+            AxlesPerTruckMain axles = new AxlesPerTruckMain(project.traffic.axlesPerTruckMain);
+            axles.axlesPerTruck[0].truckAxleConfig = 2.5;
+            Assert.Contains(project.traffic.axlesPerTruckMain.DarwinCompare(axles), r => r.darwinDataObjectName == "truckAxleConfig");
+            string hours = string.Concat(Enumerable.Range(1, 23).Select(h => h + " 30 0 8 40 10 70\r\n"));
+            ClimateObject climate = LibraryFixture.ValidProject().climateObject, otherClimate = LibraryFixture.ValidProject().climateObject;
+            climate.climateRecord.Add(new ClimateRecord { dailyRecord = "1 1 2020 7.250 16.750 300.000\r\n0 30 0 8 40 10 70\r\n" + hours });
+            otherClimate.climateRecord.Add(new ClimateRecord { dailyRecord = "1 1 2020 7.250 16.750 300.000\r\n0 35 0 8 40 10 70\r\n" + hours });
+            Assert.Contains(climate.DarwinCompare(otherClimate), r => r.darwinDataObjectName == "airTemp");
+            CalibrationMain calibration = new CalibrationMain(), otherCalibration = new CalibrationMain();
+            calibration.calibrationCoef.AddRange(new[] { new CalibrationCoef { calibrationFactor = "2" }, new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "1" } });
+            otherCalibration.calibrationCoef.AddRange(new[] { new CalibrationCoef { calibrationFactor = "2" }, new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "3" } });
+            Assert.Equal("calibrationFactor", Assert.Single(calibration.DarwinCompare(otherCalibration)).darwinDataObjectName);
         }
 
         [Fact]
@@ -58,7 +73,56 @@ namespace DarwinLibraries.Tests
             PCCRehab rehab = new PCCRehab { transverseLTE = 70, existingFatigueCracking = 5 };
             Assert.Empty(rehab.DarwinCompare(new PCCRehab(rehab)));
             FWD fwd = new FWD { location = "MP 12", frequency = 30, surfaceTemperature = 80, airTemperature = 70, useTest = false, isAverage = true, subgradeK = 150 };
-            Assert.Empty(fwd.DarwinCompare(new FWD(fwd)));
+            fwd.fwdTest.Add(new FWDTest { modulus = 30000 });
+            FWD fwdCopy = new FWD(fwd);
+            Assert.Empty(fwd.DarwinCompare(fwdCopy));
+            fwdCopy.fwdTest[0].modulus = 45000;
+            Assert.Equal(30000, fwd.fwdTest[0].modulus);
+
+            // A layer copy edits its own rows, and one made in metric mode stays metric.
+            ApplicationSetup.UnitType = eUnitType.METRIC;
+            try
+            {
+                AsphaltObject asphalt = new AsphaltObject { stochastic = new List<Stochastic>() };
+                asphalt.asphaltNDT.Add(new AsphaltNDT { modulus = 500000 });
+                AsphaltObject asphaltCopy = new AsphaltObject(asphalt);
+                Assert.False(asphaltCopy.isUSCustomary);
+                asphaltCopy.asphaltNDT[0].modulus = 600000;
+                asphaltCopy.thermalCracking.tensileStrength = 400;
+                asphaltCopy.stochastic.Add(new Stochastic());
+                Assert.Equal(500000, asphalt.asphaltNDT[0].modulus);
+                Assert.Equal(0, asphalt.thermalCracking.tensileStrength);
+                Assert.Empty(asphalt.stochastic);
+            }
+            finally
+            {
+                ApplicationSetup.UnitType = eUnitType.ENGLISH;
+            }
+            JPCPObject jpcp = new JPCPObject();
+            new JPCPObject(jpcp).jointlengths.Add(15);
+            Assert.Empty(jpcp.jointlengths);
+            UnboundObject unbound = new UnboundObject();
+            new UnboundObject(unbound).k1.Add(0.6);
+            Assert.Empty(unbound.k1);
+
+            // So does a traffic copy with each of its tables, and a copy of the other traffic inputs.
+            Traffic traffic = LibraryFixture.ValidProject().traffic;
+            traffic.vehicleClassDistributionMain.vehicleClassDistribution.Add(new VehicleClassDistribution(9, 60));
+            Traffic trafficCopy = new Traffic(traffic);
+            trafficCopy.vehicleClassDistributionMain.vehicleClassDistribution[0].percentTrucksPerClass = 70;
+            trafficCopy.axlesPerTruckMain.axlesPerTruck.Add(new AxlesPerTruck());
+            trafficCopy.vehicleHourlyDistributionMain.vehicleHourlyDistribution.Add(new VehicleHourlyDistribution());
+            trafficCopy.trafficGrowthByClassMain.trafficGrowthByClass.Add(new TrafficGrowthByClass());
+            trafficCopy.trafficMonthlyAdjustmentMain.trafficMonthlyAdjustment.Add(new TrafficMonthlyAdjustment());
+            Assert.Equal(60, traffic.vehicleClassDistributionMain.vehicleClassDistribution[0].percentTrucksPerClass);
+            Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { traffic.axlesPerTruckMain.axlesPerTruck.Count, traffic.vehicleHourlyDistributionMain.vehicleHourlyDistribution.Count,
+                traffic.trafficGrowthByClassMain.trafficGrowthByClass.Count, traffic.trafficMonthlyAdjustmentMain.trafficMonthlyAdjustment.Count });
+            AxleLoadMain axleLoads = new AxleLoadMain();
+            new AxleLoadMain(axleLoads).axleLoadDistribution.Add(new AxleLoadDistribution());
+            Assert.Empty(axleLoads.axleLoadDistribution);
+            TrafficSpecialAxle special = new TrafficSpecialAxle();
+            new TrafficSpecialAxle(special).trafficSpecialAxleTireLocations.Add(new TrafficSpecialAxleTireLocations());
+            Assert.Empty(special.trafficSpecialAxleTireLocations);
         }
 
         [Fact]

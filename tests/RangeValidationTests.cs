@@ -28,6 +28,7 @@ namespace DarwinLibraries.Tests
             Assert.Equal("Above absolute maximum(25>20)", errors.Single(e => e.PropertyName == "laneWidth").Description);
             Assert.Equal("Above recommended maximum(80>75)", errors.Single(e => e.PropertyName == "trafficSpeed").Description);
             Assert.All(errors, e => Assert.Same(project, e.Project));
+            Assert.Equal("Above absolute maximum(150>100)", new AsphaltObject { p3_8 = 150 }.Validate(project).Single(e => e.PropertyName == "p3_8").Description);
         }
 
         [Fact]
@@ -84,6 +85,8 @@ namespace DarwinLibraries.Tests
             {
                 Assert.Contains(first.AddHours(5) + " air temperature change from hour to hour (20) is greater than warning level (16.7)",
                     ClimateObject.CheckClimateObject(project, DarwinDataObjectGlobal.RangeList, 100).Select(m => m.Message));
+                // The climate model's input keeps a blank as -999.
+                Assert.Contains("\n5 -999 0 ", new ClimateRecord { dailyRecord = Day(first, 5, "5 -999 0 8 40 10 70") }.CreateLORBEFENDailyRecord());
             }
             finally
             {

@@ -109,10 +109,9 @@ namespace DarwinDataObjects
         public AsphaltObject(AsphaltObject asphalt)
             : base((DarwinObject)asphalt)
         {
-            // The copy duplicates value fields, but the lists and the thermal cracking object
-            // below are assigned by reference, so the copy and the source share them. A change
-            // made through either object, including the in-place sorting done by DarwinCompare,
-            // shows up in both.
+            // The copy duplicates value fields, and the lists and the thermal cracking object
+            // below are copied too, so a change made through either object, including the
+            // in-place sorting done by DarwinCompare, stays in that object.
             m_bIsOptionCalcPoisson = asphalt.isOptionCalcPoisson;
 
             m_dA = asphalt.A;
@@ -148,14 +147,13 @@ namespace DarwinDataObjects
             m_dTotalWeight = asphalt.totalWeight;
             m_dVts = asphalt.vts;
 
-            // Reference assignment: the new object holds the same List instances as the source,
-            // not copies of them.
-            m_listAsphaltBrookfieldViscosity = asphalt.asphaltBrookfieldViscosity;
-            m_listAsphaltNDT = asphalt.asphaltNDT;
-            m_listAsphaltPenetration = asphalt.asphaltPenetration;
-            m_listAsphaltSuperPaveBinder = asphalt.asphaltSuperPaveBinder;
-            m_listCreepComplianceMatrix = asphalt.creepComplianceMatrix;
-            m_listDynamicModulus = asphalt.asphaltDynamicModulus;
+            // The new object holds copies of the source's lists and of their entries.
+            m_listAsphaltBrookfieldViscosity = asphalt.asphaltBrookfieldViscosity?.ConvertAll(o => new AsphaltBrookfieldViscosity(o));
+            m_listAsphaltNDT = asphalt.asphaltNDT?.ConvertAll(o => new AsphaltNDT(o));
+            m_listAsphaltPenetration = asphalt.asphaltPenetration?.ConvertAll(o => new AsphaltPenetration(o));
+            m_listAsphaltSuperPaveBinder = asphalt.asphaltSuperPaveBinder?.ConvertAll(o => new AsphaltSuperPaveBinder(o));
+            m_listCreepComplianceMatrix = asphalt.creepComplianceMatrix?.ConvertAll(o => new CreepComplianceMatrix(o));
+            m_listDynamicModulus = asphalt.asphaltDynamicModulus?.ConvertAll(o => new DynamicModulusObject(o));
 
             m_nBinder = asphalt.binder;
             m_nBinderType = asphalt.binderType;
@@ -167,8 +165,8 @@ namespace DarwinDataObjects
             m_nSuperPaveTempSize = asphalt.superPaveTempSize;
             m_nTemperatureSize = asphalt.temperatureSize;
 
-            // Shared with the source object, as the lists are.
-            m_oThermalCracking = asphalt.thermalCracking;
+            // Copied, as the lists are.
+            m_oThermalCracking = asphalt.thermalCracking == null ? null : new ThermalCracking(asphalt.thermalCracking);
 
             m_strMaterialType = asphalt.materialType;
         }
@@ -1417,6 +1415,8 @@ namespace DarwinDataObjects
             TempError = ErrorCheckValue.CheckValue(ob, "AsphaltGridObject", "p200", m_dP200, TempErrors);
             if (TempError != null) ErrorObjects.Add(TempError);
             TempError = ErrorCheckValue.CheckValue(ob, "AsphaltGridObject", "p3_4", m_dP3_4, TempErrors);
+            if (TempError != null) ErrorObjects.Add(TempError);
+            TempError = ErrorCheckValue.CheckValue(ob, "AsphaltGridObject", "p3_8", m_dP3_8, TempErrors);
             if (TempError != null) ErrorObjects.Add(TempError);
             TempError = ErrorCheckValue.CheckValue(ob, "AsphaltGridObject", "p4", m_dP4, TempErrors);
             if (TempError != null) ErrorObjects.Add(TempError);

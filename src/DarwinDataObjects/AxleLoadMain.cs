@@ -23,7 +23,7 @@ namespace DarwinDataObjects
         public AxleLoadMain(AxleLoadMain axlemain)
             : base(axlemain)
         {
-            m_listAxleLoadDistribution = axlemain.axleLoadDistribution;
+            m_listAxleLoadDistribution = axlemain.axleLoadDistribution?.ConvertAll(a => new AxleLoadDistribution(a));
         }
 
         public List<AxleLoadDistribution> axleLoadDistribution

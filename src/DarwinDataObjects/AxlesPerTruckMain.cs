@@ -17,7 +17,7 @@ namespace DarwinDataObjects
         public AxlesPerTruckMain(AxlesPerTruckMain axlespertruck)
             : base(axlespertruck)
         {
-            m_listAxlesPerTruck = axlespertruck.axlesPerTruck;
+            m_listAxlesPerTruck = axlespertruck.axlesPerTruck?.ConvertAll(a => new AxlesPerTruck(a));
 
         }
 
@@ -39,6 +39,21 @@ namespace DarwinDataObjects
             List<DarwinComparisonResult> rv = new List<DarwinComparisonResult>();
             AxlesPerTruckMain axlepertruck = (AxlesPerTruckMain)obj;
 
+            // The axle lists are sorted in place and compared entry by entry, as the reflected
+            // pass below sees only the list's type name.
+            if (axlepertruck.axlesPerTruck.Count == this.axlesPerTruck.Count)
+            {
+                this.axlesPerTruck.Sort();
+                axlepertruck.axlesPerTruck.Sort();
+                for (int icount = 0; icount < axlepertruck.axlesPerTruck.Count; icount++)
+                {
+                    rv.AddRange(this.axlesPerTruck[icount].DarwinCompare(axlepertruck.axlesPerTruck[icount]));
+                }
+            }
+            else
+            {
+                rv.Add(new DarwinComparisonResult(MEDesign.ApplicationSetup.ListLengthMismatch, this.axlesPerTruck, axlepertruck.axlesPerTruck, new DarwinObjects.DataObjectDisplayRelator(this.GetType(), null, "axlesPerTruck", "axlesPerTruck")));
+            }
 
             rv.AddRange(this.CompareProperties(axlepertruck));
             return rv;

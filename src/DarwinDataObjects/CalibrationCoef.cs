@@ -13,6 +13,7 @@ namespace DarwinDataObjects
 
         #region Member Variables
         private CalculateEvaluate.CalculateEvaluate Calculator = null;
+        private string CalculatorSource = null;
         #endregion
 
         #region Constructors
@@ -79,11 +80,11 @@ namespace DarwinDataObjects
             {
                 if (first.calibrationName == second.calibrationName)
                 {
-                    returnValue = first.calibrationFactor.CompareTo(second.calibrationFactor);
+                    returnValue = string.Compare(first.calibrationFactor, second.calibrationFactor);
                 }
                 else
                 {
-                    returnValue = first.calibrationName.CompareTo(second.calibrationName);
+                    returnValue = string.Compare(first.calibrationName, second.calibrationName);
                 }
             }
             else
@@ -121,8 +122,9 @@ namespace DarwinDataObjects
 
         public double GetCalculatedValue(string variable, double value)
         {
-            if (null == Calculator)
+            if (null == Calculator || CalculatorSource != variable + "|" + this.calibrationFactor)
             {
+                CalculatorSource = variable + "|" + this.calibrationFactor;
                 string cfNew = this.calibrationFactor.Replace("POW", "XXX");
                 cfNew = cfNew.Replace(variable, "[" + variable + "]");
                 cfNew = cfNew.Replace("XXX", "POW");

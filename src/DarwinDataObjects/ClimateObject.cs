@@ -76,6 +76,20 @@ namespace DarwinDataObjects
                 results.Add(new DarwinComparisonResult(ApplicationSetup.ListLengthMismatch, climateStation, comparisonObject.climateStation, new DarwinObjects.DataObjectDisplayRelator(this.GetType(), null, "climateStation", "climateStation")));
             }
 
+            // Daily records are paired by date, as the reflected pass below sees only the list's
+            // type name.
+            if (climateRecord.Count == comparisonObject.climateRecord.Count)
+            {
+                climateRecord.Sort((a, b) => a.recordDate.CompareTo(b.recordDate));
+                comparisonObject.climateRecord.Sort((a, b) => a.recordDate.CompareTo(b.recordDate));
+                for (int i = 0; i < comparisonObject.climateRecord.Count; i++)
+                    results.AddRange(climateRecord[i].DarwinCompare(comparisonObject.climateRecord[i]));
+            }
+            else
+            {
+                results.Add(new DarwinComparisonResult(ApplicationSetup.ListLengthMismatch, climateRecord, comparisonObject.climateRecord, new DarwinObjects.DataObjectDisplayRelator(this.GetType(), null, "climateRecord", "climateRecord")));
+            }
+
             // The locked-property lists are compared only when neither is null. A null on one side
             // adds no result here, unlike the handling for stochastic below.
             if (comparisonObject.propertyLocked != null && propertyLocked != null)

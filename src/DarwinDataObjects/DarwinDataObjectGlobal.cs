@@ -865,7 +865,7 @@ namespace DarwinDataObjects
             if (iroAbsoluteMinimumWarning != null) m_strAbsoluteMinimumWarning = iroAbsoluteMinimumWarning.Description;
 
             m_fontError   = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Underline);
-            m_fontWarning = new Font("Microsft Sans Serif",  8.25f, FontStyle.Italic);
+            m_fontWarning = new Font("Microsoft Sans Serif",  8.25f, FontStyle.Italic);
         }
 
 

@@ -34,10 +34,10 @@ namespace DarwinDataObjects
         }
 
         /// <summary>
-        /// Copy constructor. The two lists are shared by reference, so adding to the copy's
-        /// stochastic or locked list also changes the source. isLibrary, isSaved, isUSCustomary,
-        /// IsFactoral and MemberProject are not copied and keep their field defaults, so a copy is
-        /// always unsaved-state true and never a library item.
+        /// Copy constructor. The two lists are copied entry by entry, so the copy's stochastic and
+        /// locked lists are its own. isLibrary, isSaved, IsFactoral and MemberProject are not
+        /// copied and keep their field defaults, so a copy is always unsaved-state true and never a
+        /// library item.
         /// </summary>
         public DarwinObject(DarwinObject darwin) 
         {
@@ -71,8 +71,9 @@ namespace DarwinDataObjects
 
             m_nStatus = darwin.status;
 
-            m_listStochastic = darwin.stochastic;
-            m_ListPropertyLocked = darwin.propertyLocked;
+            m_listStochastic = darwin.stochastic?.ConvertAll(s => new Stochastic(s));
+            m_ListPropertyLocked = darwin.propertyLocked?.ConvertAll(p => new PropertyLocked(p));
+            m_bIsUSCustomary = darwin.isUSCustomary;
         }
 
         #region Private members
@@ -467,7 +468,7 @@ namespace DarwinDataObjects
         /// <summary>
         /// Shows the save dialog at the given folder and writes only on OK; cancelling writes
         /// nothing. The serializer is built from the runtime type, so subclass fields are written
-        /// too. If Serialize throws, the writer is not closed.
+        /// too. The writer is closed even if Serialize throws.
         /// </summary>
         public virtual void ExportToXML(string strSavePath, SaveFileDialog saveFileDialog)
         {
@@ -475,9 +476,10 @@ namespace DarwinDataObjects
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(this.GetType());
-                TextWriter tw = new StreamWriter(saveFileDialog.FileName);
-                xmlSerializer.Serialize(tw, this);
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(saveFileDialog.FileName))
+                {
+                    xmlSerializer.Serialize(tw, this);
+                }
             }
         }
         #endregion

@@ -71,7 +71,7 @@ namespace DarwinDataObjects
         public int layerType
         {
             get { return m_nLayerType; }
-            set { m_nLayerType = value; }
+            set { m_nLayerType = value; m_strLayerType = null; }
         }
         public double interfaceFriction
         {
@@ -180,8 +180,7 @@ namespace DarwinDataObjects
 
         public override string ToString()
         {
-            // The label is cached only the first time it is needed. A later change to layerType
-            // does not refresh it.
+            // The label is cached the first time it is needed, and again after layerType changes.
             if (string.IsNullOrEmpty(m_strLayerType)) SetMaterialType();
             string retVal = "Layer " + layerLevel.ToString() + " " + m_strLayerType;
             if (asphalt != null)
@@ -212,8 +211,8 @@ namespace DarwinDataObjects
             DesignLayer comparisonObject = (DesignLayer)obj;
 
             // Only one material branch is compared, picked by this layer in the order asphalt,
-            // unbound, pcc. If all three are null here, pcc.DarwinCompare throws
-            // NullReferenceException.
+            // unbound, pcc. If all three are null here, only the layer's own properties are
+            // compared.
             if (asphalt != null)
             {
                 DarwinComparisonList.AddRange(asphalt.DarwinCompare(comparisonObject.asphalt));
@@ -222,7 +221,7 @@ namespace DarwinDataObjects
             {
                 DarwinComparisonList.AddRange(unbound.DarwinCompare(comparisonObject.unbound));
             }
-            else
+            else if (pcc != null)
             {
                 DarwinComparisonList.AddRange(pcc.DarwinCompare(comparisonObject.pcc));
             }

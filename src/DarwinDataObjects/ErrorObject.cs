@@ -12,11 +12,11 @@ namespace DarwinDataObjects
         public int ColumnNumber { get; set; } = -1;
 
         /// <summary>
-        /// isError is accepted but never stored, so a caller cannot tell an error from a warning by
-        /// reading this object.
+        /// isError is kept in IsError, so a caller can tell an error from a warning.
         /// </summary>
         public ErrorObject(MEDesignProject project, string treeNodeName, string description, string objectName, string propertyName, bool isError)
         {
+            IsError = isError;
             Project = project;
             TreeNodeName = treeNodeName;
             ObjectName = objectName;
@@ -43,6 +43,10 @@ namespace DarwinDataObjects
             get; set;
         }
         public string TreeNodeName
+        {
+            get; set;
+        }
+        public bool IsError
         {
             get; set;
         }

@@ -48,12 +48,12 @@ namespace DarwinDataObjects
 
         /// <summary>
         /// Copies the base state, the test list, location, frequency, temperatures, the flags and
-        /// subgradeK. The list is shared by reference rather than duplicated.
+        /// subgradeK. The list is duplicated with a copy of each test.
         /// </summary>
         public FWD(FWD fwd)
             : base(fwd)
         {
-            m_listFWDTest = fwd.fwdTest;
+            m_listFWDTest = fwd.fwdTest?.ConvertAll(t => new FWDTest(t));
             strLocation = fwd.location;
             m_dFrequency = fwd.frequency;
             m_dSurfaceTemperature = fwd.surfaceTemperature;

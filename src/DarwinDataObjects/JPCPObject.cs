@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -21,8 +22,8 @@ namespace DarwinDataObjects
         { }
 
         /// <summary>
-        /// Copies the fields after the base copy. The jointlengths list is shared by reference, so
-        /// changing it through either object changes both.
+        /// Copies the fields after the base copy. The jointlengths list is copied, so changing it
+        /// through either object leaves the other as it was.
         /// </summary>
         public JPCPObject(JPCPObject jpcp)
             : base(jpcp)
@@ -38,7 +39,7 @@ namespace DarwinDataObjects
             m_dDeflectLTE     = jpcp.deflectLTE;
             m_dDowelDiameter  = jpcp.dowelDiameter;
             m_dDowelSpacing   = jpcp.dowelSpacing;
-            m_djointlengths   = jpcp.jointlengths;
+            m_djointlengths   = jpcp.jointlengths?.ToList();
             m_dJointSpacing   = jpcp.jointSpacing;
             m_dPass200Base    = jpcp.pass200Base;
             m_dSlabWidth      = jpcp.slabWidth;

@@ -110,16 +110,16 @@ namespace DarwinDataObjects
             this.m_dTrafficSpeed = traffic.trafficSpeed;
             this.m_dTrafficWander = traffic.trafficWander;
             this.m_dTripleAxleSpacing = traffic.tripleAxleSpacing;
-            this.m_oTrafficGrowthByClass = traffic.trafficGrowthByClassMain;
-            this.m_oTrafficMonthlyAdjustment = traffic.trafficMonthlyAdjustmentMain;
-            this.m_oVehicleClassMain = traffic.vehicleClassDistributionMain;
-            this.m_oVehicleHourlyMain = traffic.vehicleHourlyDistributionMain;
+            this.m_oTrafficGrowthByClass = new TrafficGrowthByClassMain(traffic.trafficGrowthByClassMain);
+            this.m_oTrafficMonthlyAdjustment = new TrafficMonthlyAdjustmentMain(traffic.trafficMonthlyAdjustmentMain);
+            this.m_oVehicleClassMain = new VehicleClassMain(traffic.vehicleClassDistributionMain);
+            this.m_oVehicleHourlyMain = new VehicleHourlyMain(traffic.vehicleHourlyDistributionMain);
             this.m_nLevelAADT = traffic.levelAADT;
             this.m_nNumberLanes = traffic.numberLanes;
             this.m_nSelectedTTC = traffic.selectedTTC;
             this.m_nAllClassGrowthType = traffic.allClassGrowthType;
             this.m_nLevelMAF = traffic.levelMAF;
-            this.m_oAxlesPerTruckMain = traffic.axlesPerTruckMain;
+            this.m_oAxlesPerTruckMain = new AxlesPerTruckMain(traffic.axlesPerTruckMain);
             this.m_nTrafficID = traffic.trafficId;
             // These lines read the source's private fields directly rather than the properties.
             // The result is the same, because losLimit and isLosLimit are backed by these fields

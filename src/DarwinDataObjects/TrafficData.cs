@@ -210,9 +210,9 @@ namespace DarwinDataObjects
         public TrafficGrowthByClassMain(TrafficGrowthByClassMain traffic)
             : base(traffic)
         {
-            // The new object shares the source's list instance rather than copying it, so adding,
-            // removing or sorting entries through either object is seen by both.
-            m_listTrafficGrowthByClass = traffic.trafficGrowthByClass;
+            // The new object gets a copy of the source's list and entries, so adding, removing or
+            // sorting entries through either object is not seen by the other.
+            m_listTrafficGrowthByClass = traffic.trafficGrowthByClass?.ConvertAll(t => new TrafficGrowthByClass(t));
         }
 
       #endregion
@@ -530,9 +530,9 @@ namespace DarwinDataObjects
         public TrafficMonthlyAdjustmentMain(TrafficMonthlyAdjustmentMain traffic)
             : base(traffic)
         {
-            // The list instance is shared with the source, not copied, so a later sort or edit
-            // through either object changes both.
-            m_listTrafficMonthlyAdjustment = traffic.trafficMonthlyAdjustment;
+            // The list and its entries are copied, so a later sort or edit through either object
+            // leaves the other as it was.
+            m_listTrafficMonthlyAdjustment = traffic.trafficMonthlyAdjustment?.ConvertAll(t => new TrafficMonthlyAdjustment(t));
         }
 
         #endregion

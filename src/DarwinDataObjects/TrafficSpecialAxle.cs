@@ -49,11 +49,10 @@ namespace DarwinDataObjects
             m_dStdDeviationWander = traffic.stdDeviationWander;
             m_dTireLoad = traffic.tireLoad;
             m_dTirePressure = traffic.tirePressure;
-            // The lists are assigned by reference, not cloned. Both instances share the same list
-            // objects afterwards, so adding, removing or re-sorting entries through either one
-            // shows in the other. DarwinCompare also sorts these lists in place.
-            m_listTrafficSpecialAnalysisLocations = traffic.trafficSpecialAnalysisLocations;
-            m_listTrafficSpecialAxleTireLocations = traffic.trafficSpecialAxleTireLocations;
+            // The lists are cloned entry by entry, so adding, removing or re-sorting entries
+            // through either instance, as DarwinCompare's in-place sort does, leaves the other.
+            m_listTrafficSpecialAnalysisLocations = traffic.trafficSpecialAnalysisLocations?.ConvertAll(t => new TrafficSpecialAnalysisLocations(t));
+            m_listTrafficSpecialAxleTireLocations = traffic.trafficSpecialAxleTireLocations?.ConvertAll(t => new TrafficSpecialAxleTireLocations(t));
             m_nTireSize = traffic.tireSize;
             m_nTransverseLocationSize = traffic.transverseLocationSize;
             m_strEndDate = traffic.endDate;

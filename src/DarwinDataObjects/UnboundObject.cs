@@ -93,9 +93,9 @@ namespace DarwinDataObjects
             m_dHeatCapacity = unbound.heatCapacity;
             m_dInterfaceFriction = unbound.interfaceFriction;
             m_dK0 = unbound.k0;
-            m_dK1 = unbound.k1;
-            m_dK2 = unbound.k2;
-            m_dK3 = unbound.k3;
+            m_dK1 = unbound.k1?.ToList();
+            m_dK2 = unbound.k2?.ToList();
+            m_dK3 = unbound.k3?.ToList();
             m_dLiquidLimit = unbound.liquidLimit;
             m_dNdtCorrectionFactor = unbound.ndtCorrectionFactor;
             m_dOptimumWC = unbound.optimumWC;

@@ -35,7 +35,7 @@ namespace DarwinDataObjects
         public VehicleClassMain(VehicleClassMain vehicleClassMain)
             : base(vehicleClassMain)
         {
-            m_listVehicleClassDistribution = vehicleClassMain.vehicleClassDistribution;
+            m_listVehicleClassDistribution = vehicleClassMain.vehicleClassDistribution?.ConvertAll(v => new VehicleClassDistribution(v));
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace DarwinDataObjects
         public VehicleHourlyMain(VehicleHourlyMain vehiclehour)
             : base(vehiclehour)
         {
-            m_listVehicleHourlyDistribution = vehiclehour.vehicleHourlyDistribution;
+            m_listVehicleHourlyDistribution = vehiclehour.vehicleHourlyDistribution?.ConvertAll(v => new VehicleHourlyDistribution(v));
         }
 
         /// <summary>
