@@ -40,6 +40,7 @@ namespace DarwinLibraries.Tests
             Assert.Equal(new[] { 0.12, 0.31, 0.45 }, lorbefen.MoistureFlowFile.Porosities);
             Assert.Same(lorbefen.MoistureFlowFile, ((Lorbefen)lorbefen).MoistureFile);
             Assert.Equal(4.0, lorbefen.FreezeThawFile.GetFreezeThawByProjectDate(new DateTime(2020, 2, 1)).FreezeDepth);
+            Assert.Null(lorbefen.FreezeThawFile.GetFreezeThawByProjectDate(new DateTime(2020, 2, 2)));
             Assert.Equal(new DateTime(2020, 3, 15), lorbefen.FreezeThawFile.AnalysisEnd);
             Assert.Equal(4.5, lorbefen.ThornthwaiteMoistureIndexFile.GetTmiByProjectDate(new DateTime(2020, 3, 1)).Tmi);
             Assert.Equal(-12.5, lorbefen.ThornthwaiteMoistureIndexFile.GetTmiByProjectDate(new DateTime(2020, 4, 1)).Tmi);

@@ -104,11 +104,8 @@ namespace MEDesignAPI
                 var index = item.IndexOf("DateTime:"); // check for the variable in the string.
                 if (index >= 0)
                 {
-                    DateTime temp;
-                    // A failed parse leaves DateTime.MinValue as the start date rather than
-                    // throwing.
-                    DateTime.TryParse(item.Substring(index + "DateTime:".Length), out temp); // store the value of the variable.
-                    ProjectStartDate = temp;
+                    // A date that does not parse throws a FormatException.
+                    ProjectStartDate = DateTime.Parse(item.Substring(index + "DateTime:".Length)); // store the value of the variable.
                 }
                 else
                 {

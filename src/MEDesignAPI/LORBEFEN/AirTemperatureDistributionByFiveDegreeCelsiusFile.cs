@@ -38,10 +38,10 @@ namespace MEDesignAPI.LORBEFEN
 
             var actualDate = GetActualDateByProjectDate(projectDate);
 
-            // Single throws if zero or several months match, so the null check below never
-            // triggers.
+            // SingleOrDefault throws if several months match, and gives null, checked below, if
+            // none does.
             var distribution = MonthlyAirTemperatureDistribution
-                .Single(x => x.Month == actualDate.Month && x.Year == actualDate.Year);
+                .SingleOrDefault(x => x.Month == actualDate.Month && x.Year == actualDate.Year);
 
             if (distribution == null)
                 throw new DataValueNotFoundException("Project Date format is valid, but no matching data values were found.");

@@ -31,7 +31,7 @@ namespace MEDesignAPI.LORBEFEN
 
             DateTime actualDate = GetActualDateByProjectDate(projectDate);
 
-            var foundData = MonthlyAirTemperatureDistribution.Single(x => x.Month == actualDate.Month && x.Year == actualDate.Year);
+            var foundData = MonthlyAirTemperatureDistribution.SingleOrDefault(x => x.Month == actualDate.Month && x.Year == actualDate.Year);
             if (foundData == null)
             {
                 throw new DataValueNotFoundException("Project Date format is valid, but no matching data values were found.");

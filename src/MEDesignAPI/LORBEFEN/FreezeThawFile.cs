@@ -38,7 +38,7 @@ namespace MEDesignAPI.LORBEFEN
 
             DateTime adjustedDate = GetActualDateByProjectDate(targetFreezeThawRecordDate);
             return
-                AllFreezeThaws.First(
+                AllFreezeThaws.FirstOrDefault(
                     x => x.CalculatedAt.Year == adjustedDate.Year && x.CalculatedAt.Month == adjustedDate.Month &&
                          x.CalculatedAt.Day == adjustedDate.Day && x.CalculatedAt.Hour == adjustedDate.Hour);
         }

@@ -42,10 +42,11 @@ namespace MEDesignAPI.LORBEFEN
             // porosities start at line index 4, after the blank line.
             NumberOfLayers = SaturatedPermeabilities.Count;
 
-            // Every line after the blank one is parsed, so a trailing blank line makes the parse
-            // throw.
+            // Every non-blank line after the blank one is parsed, so a trailing blank line is
+            // skipped.
             Porosities = lines
                 .Skip(NumberOfLayers + 1)
+                .Where(line => !line.IsEmptyOrSpace())
                 .Select(PatternValueParser(GetSearchPatternValue(
                     SearchPatternName.porosity)))
                 .ToList();
