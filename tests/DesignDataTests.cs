@@ -47,10 +47,9 @@ namespace DarwinLibraries.Tests
             AxlesPerTruckMain axles = new AxlesPerTruckMain(project.traffic.axlesPerTruckMain);
             axles.axlesPerTruck[0].truckAxleConfig = 2.5;
             Assert.Contains(project.traffic.axlesPerTruckMain.DarwinCompare(axles), r => r.darwinDataObjectName == "truckAxleConfig");
-            string hours = string.Concat(Enumerable.Range(1, 23).Select(h => h + " 30 0 8 40 10 70\r\n"));
             ClimateObject climate = LibraryFixture.ValidProject().climateObject, otherClimate = LibraryFixture.ValidProject().climateObject;
-            climate.climateRecord.Add(new ClimateRecord { dailyRecord = "1 1 2020 7.250 16.750 300.000\r\n0 30 0 8 40 10 70\r\n" + hours });
-            otherClimate.climateRecord.Add(new ClimateRecord { dailyRecord = "1 1 2020 7.250 16.750 300.000\r\n0 35 0 8 40 10 70\r\n" + hours });
+            climate.climateRecord.Add(new ClimateRecord { dailyRecord = RangeValidationTests.Day(new DateTime(2020, 1, 1)) });
+            otherClimate.climateRecord.Add(new ClimateRecord { dailyRecord = RangeValidationTests.Day(new DateTime(2020, 1, 1), 0, "0 35 0 8 40 10 70") });
             Assert.Contains(climate.DarwinCompare(otherClimate), r => r.darwinDataObjectName == "airTemp");
             CalibrationMain calibration = new CalibrationMain(), otherCalibration = new CalibrationMain();
             calibration.calibrationCoef.AddRange(new[] { new CalibrationCoef { calibrationFactor = "2" }, new CalibrationCoef { calibrationName = "BF1", calibrationFactor = "1" } });
@@ -105,7 +104,7 @@ namespace DarwinLibraries.Tests
             new UnboundObject(unbound).k1.Add(0.6);
             Assert.Empty(unbound.k1);
 
-            // So does a traffic copy with each of its tables, and a copy of the other traffic inputs.
+            // So do a traffic copy with each of its tables, an axle-load copy and a special-axle copy.
             Traffic traffic = LibraryFixture.ValidProject().traffic;
             traffic.vehicleClassDistributionMain.vehicleClassDistribution.Add(new VehicleClassDistribution(9, 60));
             Traffic trafficCopy = new Traffic(traffic);

@@ -97,7 +97,7 @@ namespace DarwinLibraries.Tests
         /// <summary>
         /// A day's text: the date line and 24 hours of mild weather, one hour replaced if given.
         /// </summary>
-        private static string Day(DateTime date, int replacedHour = -1, string replacement = null)
+        internal static string Day(DateTime date, int replacedHour = -1, string replacement = null)
         {
             StringBuilder text = new StringBuilder(date.Month + " " + date.Day + " " + date.Year + " 7.250 16.750 300.000\r\n");
             for (int hour = 0; hour < 24; hour++)
