@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DarwinDataObjects;
-using Xml = System.Xml.Linq;
 
 namespace MEDesignAPI
 {

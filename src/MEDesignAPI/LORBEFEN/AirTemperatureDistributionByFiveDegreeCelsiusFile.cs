@@ -1,7 +1,6 @@
 using MEDesignAPI.Exceptions;
 using MEDesignAPI.Utility;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -115,7 +114,6 @@ namespace MEDesignAPI.LORBEFEN
 
         private bool IsProjectDatesEmpty(DateTime projectDate)
         {
-            _ = ProjectStartDate;
             return false;
         }
 

@@ -116,10 +116,10 @@ namespace MEDesignAPI.LORBEFEN
         private DateTime GetActualDateByProjectDate(DateTime projectDate)
         {
             int monthInterval = (projectDate.Year - ProjectStartDate.Year) * 12 + (projectDate.Month - ProjectStartDate.Month);
-            int possibleDates = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
-            while (monthInterval > possibleDates)
+            int analysisTotalMonths = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
+            while (monthInterval > analysisTotalMonths)
             {
-                monthInterval -= possibleDates + 1;
+                monthInterval -= analysisTotalMonths + 1;
             }
 
             return AnalysisStart.AddMonths(monthInterval);

@@ -64,10 +64,10 @@ namespace MEDesignAPI.LORBEFEN
         private DateTime GetActualDateByProjectDate(int month, int year)
         {
             int monthInterval = (year - ProjectStartDate.Year) * 12 + (month - ProjectStartDate.Month);
-            int possibleDates = (EndYear - StartYear) * 12 + (EndMonth - StartMonth);
-            while (monthInterval > possibleDates)
+            int analysisTotalMonths = (EndYear - StartYear) * 12 + (EndMonth - StartMonth);
+            while (monthInterval > analysisTotalMonths)
             {
-                monthInterval -= possibleDates + 1;
+                monthInterval -= analysisTotalMonths + 1;
             }
 
             return new DateTime(StartYear, StartMonth, 1).AddMonths(monthInterval);

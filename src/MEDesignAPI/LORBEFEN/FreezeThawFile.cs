@@ -82,10 +82,10 @@ namespace MEDesignAPI.LORBEFEN
         private DateTime GetActualDateByProjectDate(DateTime projectDate)
         {
             var monthInterval = (projectDate.Year - ProjectStartDate.Year) * 12 + (projectDate.Month - ProjectStartDate.Month);
-            var possibleDates = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
-            while (monthInterval > possibleDates)
+            var analysisTotalMonths = (AnalysisEnd.Year - AnalysisStart.Year) * 12 + (AnalysisEnd.Month - AnalysisStart.Month);
+            while (monthInterval > analysisTotalMonths)
             {
-                monthInterval -= possibleDates + 1;
+                monthInterval -= analysisTotalMonths + 1;
             }
             return AnalysisStart.AddMonths(monthInterval)
                 .AddDays(Convert.ToDouble(projectDate.Day - ProjectStartDate.Day))

@@ -27,8 +27,7 @@ namespace MEDesignAPI.Other
         {
             var parsedLines =
                 from line in File.ReadLines(FullSourceFilePathToParse)
-                let splitLine = StringUtility.SplitTextBySpace(line)
-                select splitLine;
+                select StringUtility.SplitTextBySpace(line);
 
             var rawData = parsedLines.ToArray();
 

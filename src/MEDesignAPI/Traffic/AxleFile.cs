@@ -46,8 +46,7 @@ namespace MEDesignAPI.Traffic
         {
             var parsedLines =
                 from line in File.ReadLines(FullSourceFilePathToParse)
-                let splitLine = line.Split(',')
-                select splitLine;
+                select line.Split(',');
 
             foreach (String[] line in parsedLines)
             {

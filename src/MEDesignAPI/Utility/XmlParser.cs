@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Linq;
-using Xml = System.Xml.Linq;
 
 namespace MEDesignAPI.Utility
 {
@@ -16,7 +15,7 @@ namespace MEDesignAPI.Utility
         /// </summary>
         public static String GetSearchPatternString(String xmlFilePath, Type apiType, SearchPatternName searchPattern)
         {
-            return Xml.XDocument.Load(xmlFilePath)
+            return XDocument.Load(xmlFilePath)
                 .Descendants("SearchPattern")
                 .Elements()
                 .FirstOrDefault(e => e.Attribute("fileName").Value == apiType.Name &&
@@ -30,7 +29,7 @@ namespace MEDesignAPI.Utility
         /// </summary>
         private static String GetSourceFileAttribute(string xmlFilePath, Type apiType, string attributeName)
         {
-            return Xml.XDocument.Load(xmlFilePath)
+            return XDocument.Load(xmlFilePath)
                 .Descendants("SourceFiles")
                 .Elements()
                 .FirstOrDefault(e => e.Attribute("id").Value == apiType.Name)
