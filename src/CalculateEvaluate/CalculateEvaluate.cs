@@ -202,7 +202,7 @@ namespace CalculateEvaluate
 
         public void RunCode(CompilerResults results, object[] parameters)
         {
-            string dllFile = results.TempFiles.BasePath.ToString() + ".dll";
+            string dllFile = results.TempFiles.BasePath + ".dll";
 
             if (!File.Exists(dllFile))
             {
@@ -231,7 +231,7 @@ namespace CalculateEvaluate
                                 {
                                     MethodInfo = method;
                                     AssemblyInstance = instance;
-                                    object theValue = method.Invoke(instance, parameters);
+                                    method.Invoke(instance, parameters);
                                 }
                             }
                             else
@@ -240,7 +240,7 @@ namespace CalculateEvaluate
                                 {
                                     MethodInfo = method;
                                     AssemblyInstance = instance;
-                                    object theValue = method.Invoke(instance, parameters);
+                                    method.Invoke(instance, parameters);
                                 }
                             }
                         }

@@ -70,12 +70,11 @@ namespace DarwinObjects
         /// </summary>
         public string GetValue(string strTag)
         {
-            string strReturn = "";
             foreach (ComboBoxTagValue tagValue in m_listTagValues)
             {
                 if (tagValue.Tag == strTag) return tagValue.Value;
             }
-            return strReturn;
+            return "";
         }
     }
 #pragma warning restore 1591

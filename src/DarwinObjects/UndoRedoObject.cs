@@ -13,21 +13,17 @@ namespace DarwinObjects
         private GridItem m_gridItem;
         private object m_objectRedo;
         private object m_objectUndo;
-        private Point m_pointRowCol;
+        private Point m_pointColumnRow;
 
-        /// <summary>
-        /// The Point is named RowCol internally but exposed as ColumnRow, so check which coordinate
-        /// the callers store in X.
-        /// </summary>
         public Point ColumnRow
         {
             get
             {
-                return m_pointRowCol;
+                return m_pointColumnRow;
             }
             set
             {
-                m_pointRowCol = value;
+                m_pointColumnRow = value;
             }
         }
         public GridItem GridItem
