@@ -107,7 +107,7 @@ namespace DarwinDataObjects
         /// </summary>
         /// <param name="asphalt">AsphaltObject to create a copy of</param>
         public AsphaltObject(AsphaltObject asphalt)
-            : base((DarwinObject)asphalt)
+            : base(asphalt)
         {
             // The copy duplicates value fields, and the lists and the thermal cracking object
             // below are copied too, so a change made through either object, including the

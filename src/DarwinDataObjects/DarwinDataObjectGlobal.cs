@@ -231,7 +231,6 @@ namespace DarwinDataObjects
             m_strObject   = strObject;
             m_strProperty = strProperty;
             m_bIsError    = bError;
-            m_strRowColumn = null;
             m_strRowColumn = strRow + "|" + strColumn;
         }
 

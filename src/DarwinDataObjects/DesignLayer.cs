@@ -16,8 +16,8 @@ namespace DarwinDataObjects
         private bool m_bExistingLayer = false;
         private int m_nLayerLevel;
         private int m_nLayerType;
-        private AsphaltObject m_oApshalt = null;
-        private PCCObject m_OPcc = null;
+        private AsphaltObject m_oAsphalt = null;
+        private PCCObject m_oPcc = null;
         private UnboundObject m_oUnbound = null;
         private double m_dRutting;
         private double m_dCracking;
@@ -34,8 +34,8 @@ namespace DarwinDataObjects
             m_nLayerType = dlayer.layerType;
             // Material objects are copied by reference, so the copy and the source share them and
             // changes to one show in both.
-            m_oApshalt = dlayer.asphalt;
-            m_OPcc = dlayer.pcc;
+            m_oAsphalt = dlayer.asphalt;
+            m_oPcc = dlayer.pcc;
             m_oUnbound = dlayer.unbound;
             m_bExistingLayer = dlayer.existingLayer;
             m_dCracking = dlayer.cracking;
@@ -80,13 +80,13 @@ namespace DarwinDataObjects
         }
         public AsphaltObject asphalt
         {
-            get { return m_oApshalt; }
-            set { m_oApshalt = value; }
+            get { return m_oAsphalt; }
+            set { m_oAsphalt = value; }
         }
         public PCCObject pcc
         {
-            get { return m_OPcc; }
-            set { m_OPcc = value; }
+            get { return m_oPcc; }
+            set { m_oPcc = value; }
         }
         public UnboundObject unbound
         {
@@ -318,17 +318,17 @@ namespace DarwinDataObjects
             if (tempError != null)
                 errorList.Add(tempError);
 
-            if (m_oApshalt != null)
+            if (m_oAsphalt != null)
             {
-                tempList = m_oApshalt.Validate(ob);
+                tempList = m_oAsphalt.Validate(ob);
                 foreach (ErrorObject currentErrorObject in tempList)
                 {
                     errorList.Add(currentErrorObject);
                 };
             }
-            if (m_OPcc != null)
+            if (m_oPcc != null)
             {
-                tempList = m_OPcc.Validate(ob);
+                tempList = m_oPcc.Validate(ob);
                 foreach (ErrorObject currentErrorObject in tempList)
                 {
                     errorList.Add(currentErrorObject);

@@ -988,27 +988,27 @@ namespace DarwinDataObjects
             }
 
             // An empty layer, FWD or rule list adds no errors.
-            foreach (DesignLayer item1 in m_listStructure)
+            foreach (DesignLayer layer in m_listStructure)
             {
-                errorList = item1.Validate(ob);
+                errorList = layer.Validate(ob);
                 foreach (ErrorObject item in errorList)
                 {
                     returnList.Add(item);
                 }
             }
 
-            foreach (FWD item1 in m_listFWD)
+            foreach (FWD fwdRecord in m_listFWD)
             {
-                errorList = item1.Validate(ob);
+                errorList = fwdRecord.Validate(ob);
                 foreach (ErrorObject item in errorList)
                 {
                     returnList.Add(item);
                 }
             }
 
-            foreach (OptimizationRules item1 in m_listOptimizationRules)
+            foreach (OptimizationRules rule in m_listOptimizationRules)
             {
-                errorList = item1.Validate(ob);
+                errorList = rule.Validate(ob);
                 foreach (ErrorObject item in errorList)
                 {
                     returnList.Add(item);

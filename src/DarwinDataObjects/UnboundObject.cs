@@ -822,14 +822,14 @@ namespace DarwinDataObjects
                 case 1: //Resilient
                     dModulus = 2555.0 * Math.Pow(dRepresent, 0.64);
                     if (ApplicationSetup.UnitType == eUnitType.METRIC)
-                        dModulus *= 0.0068947573;
+                        dModulus *= ConvertConsts.PSI_TO_MPA;
                     break;
                 case 2: //CBR
                     // Worked example for type 2 with an input of 10: 1155 + 10 × 555 = 6705,
                     // before any metric scaling.
                     dModulus = 1155.0 + dRepresent * 555.0;
                     if (ApplicationSetup.UnitType == eUnitType.METRIC)
-                        dModulus *= 0.0068947573;
+                        dModulus *= ConvertConsts.PSI_TO_MPA;
                     break;
                 case 3: //R-Value
                     // The input is divided by 0.14 before cubing, so an input of exactly 0.14
@@ -837,13 +837,13 @@ namespace DarwinDataObjects
                     // input multiplies the modulus by 8.
                     dModulus = 30000.0 * Math.Pow(dRepresent / 0.14, 3);
                     if (ApplicationSetup.UnitType == eUnitType.METRIC)
-                        dModulus *= 0.0068947573;
+                        dModulus *= ConvertConsts.PSI_TO_MPA;
                     break;
                 case 4: //DCPI
                     // An ENGLISH input in inches per blow is multiplied by 25.4 to the mm per blow
                     // that the CBR formula below uses; a metric input already is in mm per blow.
                     if (ApplicationSetup.UnitType == eUnitType.ENGLISH)
-                        dRepresent *= 25.4;
+                        dRepresent *= ConvertConsts.IN_TO_MM;
 
                     // The input is floored at 1.0 because it is the base of a power in the
                     // denominator below. An input of zero would make that power zero and the CBR
@@ -859,7 +859,7 @@ namespace DarwinDataObjects
                     dModulus = 2555.0 * Math.Pow(dCBR, 0.64);
 
                     if (ApplicationSetup.UnitType == eUnitType.METRIC)
-                        dModulus *= 0.0068947573;
+                        dModulus *= ConvertConsts.PSI_TO_MPA;
                     break;
                 case 5: //Modulus
                     dModulus = dRepresent;
