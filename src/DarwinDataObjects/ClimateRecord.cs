@@ -9,6 +9,7 @@ using System.Reflection;
 
 using DarwinObjects;
 using DarwinTrace;
+using MEDesign;
 using Microsoft.VisualBasic;
 
 
@@ -470,69 +471,69 @@ namespace DarwinDataObjects {
                 // fixed bounds are also passed as format arguments, so a range description from
                 // listInterfaceRange uses {0} for the value and {1} and {2} for the bounds.
                 if (MEDesign.ApplicationSetup.UnitType == MEDesign.eUnitType.ENGLISH) {
-                    if (hourRecord.airTemp < -100 || hourRecord.airTemp > 140) {
+                    if (hourRecord.airTemp < ApplicationConsts.MIN_TEMPERATURE || hourRecord.airTemp > ApplicationConsts.MAX_TEMPERATURE) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "airTemperature");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.airTemp, -100, 140);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.airTemp, ApplicationConsts.MIN_TEMPERATURE, ApplicationConsts.MAX_TEMPERATURE);
                         } else {
-                            strMessage = date.ToString() + string.Format(" air temperature of {0} is outside of allowable range ({1}-{2})", hourRecord.airTemp, -100, 140);
+                            strMessage = date.ToString() + string.Format(" air temperature of {0} is outside of allowable range ({1}-{2})", hourRecord.airTemp, ApplicationConsts.MIN_TEMPERATURE, ApplicationConsts.MAX_TEMPERATURE);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
                     }
-                    if (hourRecord.windSpeed < 0 || hourRecord.windSpeed > 100) {
+                    if (hourRecord.windSpeed < ApplicationConsts.MIN_WINDSPEED || hourRecord.windSpeed > ApplicationConsts.MAX_WINDSPEED) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "windSpeed");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.windSpeed, 0, 100);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.windSpeed, ApplicationConsts.MIN_WINDSPEED, ApplicationConsts.MAX_WINDSPEED);
                         } else {
-                            strMessage = date.ToString() + string.Format(" wind speed of {0} is outside of allowable range ({1}-{2})", hourRecord.windSpeed, 0, 100);
+                            strMessage = date.ToString() + string.Format(" wind speed of {0} is outside of allowable range ({1}-{2})", hourRecord.windSpeed, ApplicationConsts.MIN_WINDSPEED, ApplicationConsts.MAX_WINDSPEED);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
                     }
-                    if (hourRecord.rainfall < 0 || hourRecord.rainfall > 10) {
+                    if (hourRecord.rainfall < ApplicationConsts.MIN_RAINFALL || hourRecord.rainfall > ApplicationConsts.MAX_RAINFALL) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "rainfall");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.rainfall, 0, 10);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.rainfall, ApplicationConsts.MIN_RAINFALL, ApplicationConsts.MAX_RAINFALL);
                         } else {
-                            strMessage = date.ToString() + string.Format(" precipitation of {0} is outside of allowable range ({1}-{2})", hourRecord.rainfall, 0, 10);
+                            strMessage = date.ToString() + string.Format(" precipitation of {0} is outside of allowable range ({1}-{2})", hourRecord.rainfall, ApplicationConsts.MIN_RAINFALL, ApplicationConsts.MAX_RAINFALL);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
                     }
                 } else {
-                    if (hourRecord.airTemp < -60 || hourRecord.airTemp > 60) {
+                    if (hourRecord.airTemp < ApplicationConsts.MIN_METRIC_TEMPERATURE || hourRecord.airTemp > ApplicationConsts.MAX_METRIC_TEMPERATURE) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "airTemperature");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.airTemp, -60, 60);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.airTemp, ApplicationConsts.MIN_METRIC_TEMPERATURE, ApplicationConsts.MAX_METRIC_TEMPERATURE);
                         } else {
-                            strMessage = date.ToString() + string.Format(" air temperature of {0} is outside of allowable range ({1}-{2})", hourRecord.airTemp, -60, 60);
+                            strMessage = date.ToString() + string.Format(" air temperature of {0} is outside of allowable range ({1}-{2})", hourRecord.airTemp, ApplicationConsts.MIN_METRIC_TEMPERATURE, ApplicationConsts.MAX_METRIC_TEMPERATURE);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
                     }
-                    if (hourRecord.windSpeed < 0 || hourRecord.windSpeed > 160) {
+                    if (hourRecord.windSpeed < ApplicationConsts.MIN_WINDSPEED || hourRecord.windSpeed > ApplicationConsts.MAX_METRIC_WINDSPEED) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "windSpeed");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.windSpeed, 0, 160);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.windSpeed, ApplicationConsts.MIN_WINDSPEED, ApplicationConsts.MAX_METRIC_WINDSPEED);
                         } else {
-                            strMessage = date.ToString() + string.Format(" wind speed of {0} is outside of allowable range ({1}-{2})", hourRecord.windSpeed, 0, 160);
+                            strMessage = date.ToString() + string.Format(" wind speed of {0} is outside of allowable range ({1}-{2})", hourRecord.windSpeed, ApplicationConsts.MIN_WINDSPEED, ApplicationConsts.MAX_METRIC_WINDSPEED);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
                     }
-                    if (hourRecord.rainfall < 0 || hourRecord.rainfall > 250) {
+                    if (hourRecord.rainfall < ApplicationConsts.MIN_RAINFALL || hourRecord.rainfall > ApplicationConsts.MAX_METRIC_RAINFALL) {
                         DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                         InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "rainfall");
                         if (interfacerango != null) {
-                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.rainfall, 0, 250);
+                            strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.rainfall, ApplicationConsts.MIN_RAINFALL, ApplicationConsts.MAX_METRIC_RAINFALL);
                         } else {
-                            strMessage = date.ToString() + string.Format(" precipitation of {0} is outside of allowable range ({1}-{2})", hourRecord.rainfall, 0, 250);
+                            strMessage = date.ToString() + string.Format(" precipitation of {0} is outside of allowable range ({1}-{2})", hourRecord.rainfall, ApplicationConsts.MIN_RAINFALL, ApplicationConsts.MAX_METRIC_RAINFALL);
                         }
                         propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                             "Date:", strMessage, true));
@@ -540,37 +541,37 @@ namespace DarwinDataObjects {
                 }
                 // Humidity, percent sunshine and water table do not depend on the unit system, so
                 // they are checked once after the unit-specific branch.
-                if (hourRecord.humidity < 0 || hourRecord.humidity > 100) {
+                if (hourRecord.humidity < ApplicationConsts.MIN_HUMIDITY || hourRecord.humidity > ApplicationConsts.MAX_HUMIDITY) {
                     DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                     InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "humidity");
                     if (interfacerango != null) {
-                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.humidity, 0, 100);
+                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.humidity, ApplicationConsts.MIN_HUMIDITY, ApplicationConsts.MAX_HUMIDITY);
                     } else {
-                        strMessage = date.ToString() + string.Format(" percent humidity of {0} is outside of allowable range ({1}-{2})", hourRecord.humidity, 0, 100);
+                        strMessage = date.ToString() + string.Format(" percent humidity of {0} is outside of allowable range ({1}-{2})", hourRecord.humidity, ApplicationConsts.MIN_HUMIDITY, ApplicationConsts.MAX_HUMIDITY);
                     }
                     propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                         "Date:", strMessage, true));
                 }
-                if (hourRecord.percentSun < 0 || hourRecord.percentSun > 100) {
+                if (hourRecord.percentSun < ApplicationConsts.MIN_SUNSHINE || hourRecord.percentSun > ApplicationConsts.MAX_SUNSHINE) {
                     DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                     InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "percentSun");
                     if (interfacerango != null) {
-                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.percentSun, 0, 100);
+                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.percentSun, ApplicationConsts.MIN_SUNSHINE, ApplicationConsts.MAX_SUNSHINE);
                     } else {
-                        strMessage = date.ToString() + string.Format(" percent sunshine of {0} is outside of allowable range ({1}-{2})", hourRecord.percentSun, 0, 100);
+                        strMessage = date.ToString() + string.Format(" percent sunshine of {0} is outside of allowable range ({1}-{2})", hourRecord.percentSun, ApplicationConsts.MIN_SUNSHINE, ApplicationConsts.MAX_SUNSHINE);
                     }
                     propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                         "Date:", strMessage, true));
                 }
                 // The water table has only a lower bound, so its description gets just {0} and
                 // {1}.
-                if (hourRecord.waterTable < 0) {
+                if (hourRecord.waterTable < ApplicationConsts.MIN_WATERTABLE) {
                     DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                     InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "waterTable");
                     if (interfacerango != null) {
-                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.waterTable, 0);
+                        strMessage = date.ToString() + string.Format(interfacerango.Description, hourRecord.waterTable, ApplicationConsts.MIN_WATERTABLE);
                     } else {
-                        strMessage = date.ToString() + string.Format(" water table depth of {0} is less than the minimum allowed of ({1})", hourRecord.waterTable, 0);
+                        strMessage = date.ToString() + string.Format(" water table depth of {0} is less than the minimum allowed of ({1})", hourRecord.waterTable, ApplicationConsts.MIN_WATERTABLE);
                     }
                     propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                         "Date:", strMessage, true));
@@ -581,13 +582,13 @@ namespace DarwinDataObjects {
                     dPreviousAirTemp = hourRecord.airTemp;
                 } else {
                     if (MEDesign.ApplicationSetup.UnitType == MEDesign.eUnitType.ENGLISH) {
-                        if (Math.Abs(hourRecord.airTemp - dPreviousAirTemp) > 30) {
+                        if (Math.Abs(hourRecord.airTemp - dPreviousAirTemp) > ApplicationConsts.MAX_TEMPERATURE_CHANGE) {
                             DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                             InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "maxAirChange");
                             if (interfacerango != null) {
-                                strMessage = date.ToString() + string.Format(interfacerango.Description, Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (30));
+                                strMessage = date.ToString() + string.Format(interfacerango.Description, Math.Abs(hourRecord.airTemp - dPreviousAirTemp), ApplicationConsts.MAX_TEMPERATURE_CHANGE);
                             } else {
-                                strMessage = date.ToString() + string.Format(" air temperature change from hour to hour ({0})is greater than warning level ({1})", Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (30));
+                                strMessage = date.ToString() + string.Format(" air temperature change from hour to hour ({0})is greater than warning level ({1})", Math.Abs(hourRecord.airTemp - dPreviousAirTemp), ApplicationConsts.MAX_TEMPERATURE_CHANGE);
                             }
                             propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                                 "Date:", strMessage, false));
@@ -595,13 +596,13 @@ namespace DarwinDataObjects {
                     } else {
                         // 16.7 is the metric form of the 30 degree Fahrenheit limit: a change of
                         // 30 °F is 30 / 1.8 = 16.67 °C.
-                        if (Math.Abs(hourRecord.airTemp - dPreviousAirTemp) > 16.7) {
+                        if (Math.Abs(hourRecord.airTemp - dPreviousAirTemp) > ApplicationConsts.MAX_METRIC_TEMPERATURE_CHANGE) {
                             DateTime date = new DateTime(record.recordDate.Year, record.recordDate.Month, record.recordDate.Day, hourRecord.hour, 0, 0);
                             InterfaceRangeObject interfacerango = listInterfaceRange.Find(iro => iro.Property == "maxAirChange");
                             if (interfacerango != null) {
-                                strMessage = date.ToString() + string.Format(interfacerango.Description, Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (16.7));
+                                strMessage = date.ToString() + string.Format(interfacerango.Description, Math.Abs(hourRecord.airTemp - dPreviousAirTemp), ApplicationConsts.MAX_METRIC_TEMPERATURE_CHANGE);
                             } else {
-                                strMessage = date.ToString() + string.Format(" air temperature change from hour to hour is greater than warning level ({1})", Math.Abs(hourRecord.airTemp - dPreviousAirTemp), (16.7));
+                                strMessage = date.ToString() + string.Format(" air temperature change from hour to hour is greater than warning level ({1})", Math.Abs(hourRecord.airTemp - dPreviousAirTemp), ApplicationConsts.MAX_METRIC_TEMPERATURE_CHANGE);
                             }
                             propGridMessageList.Add(new PropertyGridMessage(project, "Climate data",
                                 "Date:", strMessage, false));

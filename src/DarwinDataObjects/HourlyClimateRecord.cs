@@ -419,9 +419,9 @@ namespace DarwinDataObjects
             {
                 // The -999 blank marker is passed on unconverted, so a blank still reads as -999.
                 double dAirTemp = m_dAirTemp == -999 ? m_dAirTemp : m_dAirTemp * (9.0 / 5.0) + 32;
-                double dRain = m_dRainfall == -999 ? m_dRainfall : m_dRainfall / 25.4;
-                double dWaterTable = m_dWaterTable == -999 ? m_dWaterTable : m_dWaterTable / .3048;
-                double dWind = m_dWindSpeed == -999 ? m_dWindSpeed : m_dWindSpeed / 1.609344;
+                double dRain = m_dRainfall == -999 ? m_dRainfall : m_dRainfall / ConvertConsts.IN_TO_MM;
+                double dWaterTable = m_dWaterTable == -999 ? m_dWaterTable : m_dWaterTable / ConvertConsts.FT_TO_M;
+                double dWind = m_dWindSpeed == -999 ? m_dWindSpeed : m_dWindSpeed / ConvertConsts.MPH_TO_KPH;
 
                 // Percent sun has no unit, so it passes through unchanged.
                 strRet = m_nHour.ToString() + " " + dAirTemp.ToString() + " " + dRain.ToString() + " " + dWind.ToString() + " "
