@@ -230,7 +230,7 @@ namespace DarwinDataObjects {
         /// </summary>
         private void ParseDailyRecord() {
             string[] strRecord;
-            string[] strRecord1;
+            string[] strDailyValues;
             const int nEntries = 25;
 
             // The hour list is replaced before parsing, so a failed parse never leaves old hours
@@ -240,19 +240,19 @@ namespace DarwinDataObjects {
                 // The '\r' of "\r\n" is dropped first, so no hour line reaches HourlyClimateRecord
                 // with that character still on it.
                 strRecord = m_strDailyRecord.Replace("\r", "").Split('\n');
-                strRecord1 = strRecord[0].Split(' ');
+                strDailyValues = strRecord[0].Split(' ');
 
-                int nMonth = int.Parse(strRecord1[0]);
-                int nDay = int.Parse(strRecord1[1]);
-                int nYear = int.Parse(strRecord1[2]);
+                int nMonth = int.Parse(strDailyValues[0]);
+                int nDay = int.Parse(strDailyValues[1]);
+                int nYear = int.Parse(strDailyValues[2]);
 
                 // The date is built from year, month and day order, while the text stores month
                 // first; an impossible date such as month 13 throws and is logged like any other
                 // parse error.
                 m_dateRecordDate = new DateTime(nYear, nMonth, nDay);
-                m_dSunrise = Double.Parse(strRecord1[3]);
-                m_dSunset = Double.Parse(strRecord1[4]);
-                m_dSolarRadiation = Double.Parse(strRecord1[5]);
+                m_dSunrise = Double.Parse(strDailyValues[3]);
+                m_dSunset = Double.Parse(strDailyValues[4]);
+                m_dSolarRadiation = Double.Parse(strDailyValues[5]);
 
                 // Index 0 is the daily line, so hours run from line 1 to line 24; lines after 24
                 // are ignored.
@@ -265,10 +265,7 @@ namespace DarwinDataObjects {
         }
 
         static public InterfaceRangeObject GetValues(string strObject, string strProperty) {
-            InterfaceRangeObject irangeobj;
-
-            irangeobj = DarwinDataObjectGlobal.GetInterfaceObject(strObject, strProperty);
-            return irangeobj;
+            return DarwinDataObjectGlobal.GetInterfaceObject(strObject, strProperty);
         }
         /// <summary>
         /// The limits live in shared static fields, so each call first copies the four bounds for

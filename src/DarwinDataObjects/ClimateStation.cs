@@ -242,8 +242,7 @@ namespace DarwinDataObjects
         #region "Check values"
         public static InterfaceRangeObject GetValues(string strObject, string strProperty)
         {
-            InterfaceRangeObject o = DarwinDataObjectGlobal.GetInterfaceObject(strObject, strProperty);
-            return o;
+            return DarwinDataObjectGlobal.GetInterfaceObject(strObject, strProperty);
         }
 
         /// <summary>

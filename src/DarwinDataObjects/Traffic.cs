@@ -558,9 +558,9 @@ namespace DarwinDataObjects
         public List<DarwinComparisonResult> DarwinCompare(object obj)
         {
             List<DarwinComparisonResult> list = new List<DarwinComparisonResult>();
-            Traffic thit = (Traffic)obj;
+            Traffic comparisonObject = (Traffic)obj;
 
-            list.AddRange(CompareProperties(thit));
+            list.AddRange(CompareProperties(comparisonObject));
 
             return list;
         }
@@ -574,11 +574,11 @@ namespace DarwinDataObjects
             List<DarwinComparisonResult> list = new List<DarwinComparisonResult>();
 
             Type t = this.GetType();
-            Type comparingTyp = comparisonObject.GetType();
+            Type comparingType = comparisonObject.GetType();
 
             // The types must match exactly. A subclass instance compared with a base Traffic is
             // rejected below, not compared on their shared properties.
-            if (t == comparingTyp)
+            if (t == comparingType)
             {
                 PropertyInfo[] pis = t.GetProperties();
 
@@ -588,20 +588,20 @@ namespace DarwinDataObjects
                     // If both sides are null, the properties count as equal and are skipped. If
                     // only one side is null, the ObjectIsNullMessage entry is added below, and
                     // that guards the ToString calls in the next branch.
-                    if (t.GetProperty(pi.Name).GetValue(this, null) == null && comparingTyp.GetProperty(pi.Name).GetValue(comparisonObject, null) == null)
+                    if (t.GetProperty(pi.Name).GetValue(this, null) == null && comparingType.GetProperty(pi.Name).GetValue(comparisonObject, null) == null)
                     { continue; }
-                    else if (t.GetProperty(pi.Name).GetValue(this, null) == null || comparingTyp.GetProperty(pi.Name).GetValue(comparisonObject, null) == null)
+                    else if (t.GetProperty(pi.Name).GetValue(this, null) == null || comparingType.GetProperty(pi.Name).GetValue(comparisonObject, null) == null)
                     {
                         list.Add(new DarwinComparisonResult(MEDesign.ApplicationSetup.ObjectIsNullMessage
                        , t.GetProperty(pi.Name).GetValue(this, null)
-                       , comparingTyp.GetProperty(pi.Name).GetValue(comparisonObject, null)
+                       , comparingType.GetProperty(pi.Name).GetValue(comparisonObject, null)
                        , MEDesign.ApplicationSetup.GetObjectDisplayRelator(this.GetType(), pi.Name)));
                     }
-                    else if (t.GetProperty(pi.Name).GetValue(this, null).ToString() != comparingTyp.GetProperty(pi.Name).GetValue(comparisonObject, null).ToString())
+                    else if (t.GetProperty(pi.Name).GetValue(this, null).ToString() != comparingType.GetProperty(pi.Name).GetValue(comparisonObject, null).ToString())
                     {
                         list.Add(new DarwinComparisonResult(MEDesign.ApplicationSetup.NotEqualMessage
                                     , t.GetProperty(pi.Name).GetValue(this, null)
-                                    , comparingTyp.GetProperty(pi.Name).GetValue(comparisonObject, null)
+                                    , comparingType.GetProperty(pi.Name).GetValue(comparisonObject, null)
                                     , MEDesign.ApplicationSetup.GetObjectDisplayRelator(this.GetType(), pi.Name)));
                     }
                     else
