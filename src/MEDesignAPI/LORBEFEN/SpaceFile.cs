@@ -88,11 +88,11 @@ namespace MEDesignAPI.LORBEFEN
                                                                      Convert.ToDouble(subseasonOutputValues[3]));
 
                 Subseasons.Add(new Subseason(date,
-                                              subseason,
-                                              sublayerNumber,
-                                              profile,
-                                              topOfSubgrade,
-                                              belowTopOfSubgrade));
+                                             subseason,
+                                             sublayerNumber,
+                                             profile,
+                                             topOfSubgrade,
+                                             belowTopOfSubgrade));
                 // For example, with 5 sublayers the next header is 7 lines further on.
                 currentIndex += 1 + sublayerNumber + 1;
             }
